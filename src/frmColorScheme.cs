@@ -1,0 +1,481 @@
+namespace Zalvatec
+{
+    using System;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Drawing.Imaging;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Dialog that edits the shared scheme list frmMain.colColorShceme and previews the current
+    /// colors on a sample symbol. Each list row is the scheme name, a run of spaces and "ID:" plus
+    /// the scheme guid, so only the name shows in the narrow list.
+    /// </summary>
+    public class frmColorScheme : Form
+    {
+        private Color backColor = Color.White;
+        private Button cmdClear;
+        private Button cmdClose;
+        private Button cmdColorBack;
+        private Button cmdColorFore;
+        private Button cmdCreate;
+        private Button cmdDelete;
+        private IContainer components = null;
+        private CheckBox chkTransparent;
+        private ColorDialog colorDialog;
+        private Color foreColor = Color.Black;
+        private Label label1;
+        private Label label2;
+        private ListBox lstSchemes;
+        private PictureBox pictureBox1;
+        private ColorScheme selectedScheme = null;
+        private bool transparency = false;
+        private TextBox txtName;
+
+        public frmColorScheme()
+        {
+            this.InitializeComponent();
+            this.lstSchemes.Items.Clear();
+            foreach (ColorScheme scheme in frmMain.colColorShceme)
+            {
+                // This row format must match updateList and the parsing in
+                // lstSchemes_SelectedIndexChanged, which finds a scheme again through the text
+                // after "   ID:".
+                this.lstSchemes.Items.Add(scheme.name + "                                                                 ID:" + scheme.guid.ToString());
+            }
+        }
+
+        private void chkTransparent_CheckedChanged(object sender, EventArgs e)
+        {
+            this.transparency = this.chkTransparent.Checked;
+            this.cmdColorBack.Enabled = !this.transparency;
+            // Repaints the form so the preview reflects the new transparency.
+            this.Invalidate();
+        }
+
+        /// <summary>
+        /// Resets the editor to create mode and drops the selection. It does not reset foreColor,
+        /// backColor, transparency or the checkbox. The update and delete paths reset the two
+        /// colors themselves before calling this.
+        /// </summary>
+        private void cmdClear_Click(object sender, EventArgs e)
+        {
+            this.txtName.Text = "";
+            this.cmdColorFore.BackColor = SystemColors.Control;
+            this.cmdColorFore.ForeColor = Color.Black;
+            this.cmdColorBack.BackColor = SystemColors.Control;
+            this.cmdColorBack.ForeColor = Color.Black;
+            this.cmdCreate.Text = "Create";
+            this.cmdDelete.Visible = false;
+            this.selectedScheme = null;
+        }
+
+        private void cmdClose_Click(object sender, EventArgs e)
+        {
+            // Hides rather than closes, so the instance and its state are kept for the next show.
+            base.Hide();
+        }
+
+        private void cmdColorBack_Click(object sender, EventArgs e)
+        {
+            ColorDialog dialog = new ColorDialog();
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                // A black button face gets a light gray caption so the text stays visible.
+                if (dialog.Color == Color.Black)
+                {
+                    this.cmdColorBack.ForeColor = Color.LightGray;
+                }
+                else
+                {
+                    this.cmdColorBack.ForeColor = Color.Black;
+                }
+                this.cmdColorBack.BackColor = dialog.Color;
+                this.backColor = dialog.Color;
+                this.Invalidate();
+            }
+        }
+
+        private void cmdColorFore_Click(object sender, EventArgs e)
+        {
+            ColorDialog dialog = new ColorDialog();
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                if (dialog.Color == Color.Black)
+                {
+                    this.cmdColorFore.ForeColor = Color.LightGray;
+                }
+                else
+                {
+                    this.cmdColorFore.ForeColor = Color.Black;
+                }
+                this.cmdColorFore.BackColor = dialog.Color;
+                this.foreColor = dialog.Color;
+                this.Invalidate();
+            }
+        }
+
+        private void cmdCreate_Click(object sender, EventArgs e)
+        {
+            // An empty name is rejected in both create and update mode.
+            if (this.txtName.Text == "")
+            {
+                MessageBox.Show("Please enter a name.", "Zalvatec", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+            else if (this.cmdCreate.Text == "Create")
+            {
+                try
+                {
+                    // ToArgb packs alpha, red, green and blue into one int, which is what the
+                    // scheme stores.
+                    ColorScheme item = new ColorScheme(this.txtName.Text, this.transparency, Convert.ToInt32(this.foreColor.ToArgb()), Convert.ToInt32(this.backColor.ToArgb()));
+                    frmMain.colColorShceme.Add(item);
+                    this.lstSchemes.Items.Add(item.name + "                                                                 ID:" + item.guid.ToString());
+                    this.Invalidate();
+                    this.txtName.Text = "";
+                }
+                catch (Exception exception)
+                {
+                    MessageBox.Show("Unable to create color scheme.\nError message was: \n" + exception.Message, "Zalvatec", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                }
+            }
+            else if (this.selectedScheme != null)
+            {
+                // Units refer to a scheme by the string form of its guid, so usage is found by
+                // comparing against guid.ToString().
+                bool field = false;
+                foreach (Unit unit in frmMain.colUnits)
+                {
+                    if (unit.colorSchemeGuid.Equals(this.selectedScheme.guid.ToString()))
+                    {
+                        field = true;
+                        break;
+                    }
+                }
+                if (field)
+                {
+                    if (MessageBox.Show("This color scheme is in use.\nDo you still want to update it?", "Zalvatec", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                    {
+                        this.selectedScheme.name = this.txtName.Text;
+                        this.selectedScheme.transparency = this.transparency;
+                        this.selectedScheme.foreColorValue = Convert.ToInt32(this.foreColor.ToArgb());
+                        this.selectedScheme.backColorValue = Convert.ToInt32(this.backColor.ToArgb());
+                        // The scheme fields are changed first so each using unit applies the new
+                        // values.
+                        foreach (Unit unit2 in frmMain.colUnits)
+                        {
+                            if (unit2.colorSchemeGuid.Equals(this.selectedScheme.guid.ToString()))
+                            {
+                                unit2.UseColorScheme(this.selectedScheme);
+                            }
+                        }
+                        // The preview colors go back to the defaults before clearing, because
+                        // cmdClear leaves them as they were.
+                        this.backColor = Color.White;
+                        this.foreColor = Color.Black;
+                        this.cmdClear_Click(new object(), new EventArgs());
+                        // Rebuilds the list so a renamed scheme shows its new name.
+                        this.updateList();
+                        this.Invalidate();
+                    }
+                }
+                else
+                {
+                    this.selectedScheme.name = this.txtName.Text;
+                    this.selectedScheme.transparency = this.transparency;
+                    this.selectedScheme.foreColorValue = Convert.ToInt32(this.foreColor.ToArgb());
+                    this.selectedScheme.backColorValue = Convert.ToInt32(this.backColor.ToArgb());
+                    this.backColor = Color.White;
+                    this.foreColor = Color.Black;
+                    this.cmdClear_Click(new object(), new EventArgs());
+                    this.updateList();
+                    this.Invalidate();
+                }
+            }
+        }
+
+        private void cmdDelete_Click(object sender, EventArgs e)
+        {
+            if (this.selectedScheme != null)
+            {
+                if (MessageBox.Show("Delete this color scheme?", "Zalvatec", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                {
+                    // Counts as in use if any unit references the scheme's guid.
+                    bool field = false;
+                    foreach (Unit unit in frmMain.colUnits)
+                    {
+                        if (unit.colorSchemeGuid.Equals(this.selectedScheme.guid.ToString()))
+                        {
+                            field = true;
+                            break;
+                        }
+                    }
+                    if (field)
+                    {
+                        if (MessageBox.Show("This color scheme is in use.\nDo you still want to delete it?", "Zalvatec", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                        {
+                            // Using units are detached before the scheme leaves the list.
+                            foreach (Unit unit in frmMain.colUnits)
+                            {
+                                if (unit.colorSchemeGuid.Equals(this.selectedScheme.guid.ToString()))
+                                {
+                                    unit.RemoveColorScheme();
+                                }
+                            }
+                            // Removal is by reference to the selected scheme object.
+                            frmMain.colColorShceme.Remove(this.selectedScheme);
+                            this.backColor = Color.White;
+                            this.foreColor = Color.Black;
+                            this.cmdClear_Click(new object(), new EventArgs());
+                            this.updateList();
+                            this.Invalidate();
+                        }
+                    }
+                    else
+                    {
+                        frmMain.colColorShceme.Remove(this.selectedScheme);
+                        this.backColor = Color.White;
+                        this.foreColor = Color.Black;
+                        this.cmdClear_Click(new object(), new EventArgs());
+                        this.updateList();
+                        this.Invalidate();
+                    }
+                }
+            }
+        }
+
+        private void frmColorScheme_Paint(object sender, PaintEventArgs e)
+        {
+            if (this.pictureBox1.Image != null)
+            {
+                // The preview is drawn from a copy, so MakeTransparent never changes the picture
+                // box's own image.
+                Bitmap image = new Bitmap(this.pictureBox1.Image);
+                Graphics graphics = e.Graphics;
+                // When transparency is on, map[0] keeps its defaults and white is made transparent
+                // on the bitmap instead of being remapped. Black is always remapped to the
+                // foreground color.
+                ColorMap[] map = new ColorMap[] { new ColorMap(), new ColorMap() };
+                if (this.transparency)
+                {
+                    image.MakeTransparent(Color.White);
+                }
+                else
+                {
+                    map[0].OldColor = Color.White;
+                    map[0].NewColor = this.backColor;
+                }
+                map[1].OldColor = Color.Black;
+                map[1].NewColor = this.foreColor;
+                ImageAttributes imageAttr = new ImageAttributes();
+                imageAttr.SetRemapTable(map);
+                // pictureBox1 is hidden and serves only as the image source and position. The
+                // recolored symbol is painted onto the form itself at the image's native pixel
+                // size.
+                Rectangle destRect = new Rectangle(this.pictureBox1.Left, this.pictureBox1.Top, this.pictureBox1.Image.Width, this.pictureBox1.Image.Height);
+                graphics.DrawImage(image, destRect, 0, 0, this.pictureBox1.Image.Width, this.pictureBox1.Image.Height, GraphicsUnit.Pixel, imageAttr);
+            }
+        }
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmColorScheme));
+            this.colorDialog = new ColorDialog();
+            this.cmdColorFore = new Button();
+            this.cmdColorBack = new Button();
+            this.chkTransparent = new CheckBox();
+            this.pictureBox1 = new PictureBox();
+            this.label1 = new Label();
+            this.txtName = new TextBox();
+            this.cmdClear = new Button();
+            this.label2 = new Label();
+            this.lstSchemes = new ListBox();
+            this.cmdClose = new Button();
+            this.cmdDelete = new Button();
+            this.cmdCreate = new Button();
+            ((ISupportInitialize)this.pictureBox1).BeginInit();
+            base.SuspendLayout();
+            this.cmdColorFore.Location = new Point(12, 0x29);
+            this.cmdColorFore.Name = "cmdColorFore";
+            this.cmdColorFore.Size = new Size(0x86, 0x17);
+            this.cmdColorFore.TabIndex = 0x12;
+            this.cmdColorFore.Text = "Select foreground color";
+            this.cmdColorFore.UseVisualStyleBackColor = true;
+            this.cmdColorFore.Click += new EventHandler(this.cmdColorFore_Click);
+            this.cmdColorBack.Location = new Point(12, 70);
+            this.cmdColorBack.Name = "cmdColorBack";
+            this.cmdColorBack.Size = new Size(0x86, 0x17);
+            this.cmdColorBack.TabIndex = 0x15;
+            this.cmdColorBack.Text = "Select background color";
+            this.cmdColorBack.UseVisualStyleBackColor = true;
+            this.cmdColorBack.Click += new EventHandler(this.cmdColorBack_Click);
+            this.chkTransparent.AutoSize = true;
+            this.chkTransparent.Location = new Point(12, 0x63);
+            this.chkTransparent.Name = "chkTransparent";
+            this.chkTransparent.Size = new Size(0x6d, 0x11);
+            this.chkTransparent.TabIndex = 0x16;
+            this.chkTransparent.Text = "Make transparent";
+            this.chkTransparent.UseVisualStyleBackColor = true;
+            this.chkTransparent.CheckedChanged += new EventHandler(this.chkTransparent_CheckedChanged);
+            this.pictureBox1.Image = Zalvatec.Properties.Resources.infantry_mechanized;
+            this.pictureBox1.InitialImage = null;
+            this.pictureBox1.Location = new Point(0xa6, 0x30);
+            this.pictureBox1.Name = "pictureBox1";
+            this.pictureBox1.Size = new Size(0x21, 0x23);
+            this.pictureBox1.TabIndex = 0x17;
+            this.pictureBox1.TabStop = false;
+            this.pictureBox1.Visible = false;
+            this.label1.AutoSize = true;
+            this.label1.Location = new Point(12, 15);
+            this.label1.Name = "label1";
+            this.label1.Size = new Size(0x26, 13);
+            this.label1.TabIndex = 0x18;
+            this.label1.Text = "Name:";
+            this.txtName.Location = new Point(50, 12);
+            this.txtName.Name = "txtName";
+            this.txtName.Size = new Size(150, 20);
+            this.txtName.TabIndex = 0x19;
+            this.cmdClear.Location = new Point(0x9c, 0x5d);
+            this.cmdClear.Name = "cmdClear";
+            this.cmdClear.Size = new Size(0x2f, 0x17);
+            this.cmdClear.TabIndex = 0x1a;
+            this.cmdClear.Text = "Clear";
+            this.cmdClear.UseVisualStyleBackColor = true;
+            this.cmdClear.Click += new EventHandler(this.cmdClear_Click);
+            this.label2.AutoSize = true;
+            this.label2.Location = new Point(12, 0x89);
+            this.label2.Name = "label2";
+            this.label2.Size = new Size(0x72, 13);
+            this.label2.TabIndex = 0x1b;
+            this.label2.Text = "Exsiting color schemes";
+            this.lstSchemes.FormattingEnabled = true;
+            this.lstSchemes.Location = new Point(13, 0x9a);
+            this.lstSchemes.Name = "lstSchemes";
+            this.lstSchemes.RightToLeft = RightToLeft.No;
+            this.lstSchemes.Size = new Size(190, 0x38);
+            this.lstSchemes.TabIndex = 0x1c;
+            this.lstSchemes.SelectedIndexChanged += new EventHandler(this.lstSchemes_SelectedIndexChanged);
+            this.cmdClose.Location = new Point(0x92, 0xe3);
+            this.cmdClose.Name = "cmdClose";
+            this.cmdClose.Size = new Size(0x39, 0x17);
+            this.cmdClose.TabIndex = 0x1f;
+            this.cmdClose.Text = "Exit";
+            this.cmdClose.UseVisualStyleBackColor = true;
+            this.cmdClose.Click += new EventHandler(this.cmdClose_Click);
+            this.cmdDelete.Location = new Point(0x4b, 0xe3);
+            this.cmdDelete.Name = "cmdDelete";
+            this.cmdDelete.Size = new Size(0x39, 0x17);
+            this.cmdDelete.TabIndex = 30;
+            this.cmdDelete.Text = "Delete";
+            this.cmdDelete.UseVisualStyleBackColor = true;
+            this.cmdDelete.Visible = false;
+            this.cmdDelete.Click += new EventHandler(this.cmdDelete_Click);
+            this.cmdCreate.Location = new Point(12, 0xe3);
+            this.cmdCreate.Name = "cmdCreate";
+            this.cmdCreate.Size = new Size(0x39, 0x17);
+            this.cmdCreate.TabIndex = 0x1d;
+            this.cmdCreate.Text = "Create";
+            this.cmdCreate.UseVisualStyleBackColor = true;
+            this.cmdCreate.Click += new EventHandler(this.cmdCreate_Click);
+            base.AutoScaleDimensions = new SizeF(6f, 13f);
+            base.AutoScaleMode = AutoScaleMode.Font;
+            base.ClientSize = new Size(0xd7, 0x106);
+            base.Controls.Add(this.cmdClose);
+            base.Controls.Add(this.cmdDelete);
+            base.Controls.Add(this.cmdCreate);
+            base.Controls.Add(this.lstSchemes);
+            base.Controls.Add(this.label2);
+            base.Controls.Add(this.cmdClear);
+            base.Controls.Add(this.txtName);
+            base.Controls.Add(this.label1);
+            base.Controls.Add(this.pictureBox1);
+            base.Controls.Add(this.chkTransparent);
+            base.Controls.Add(this.cmdColorBack);
+            base.Controls.Add(this.cmdColorFore);
+            base.Icon = (Icon) resources.GetObject("$this.Icon");
+            base.Name = "frmColorScheme";
+            base.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "Zalvatec";
+            base.Paint += new PaintEventHandler(this.frmColorScheme_Paint);
+            ((ISupportInitialize)this.pictureBox1).EndInit();
+            base.ResumeLayout(false);
+            base.PerformLayout();
+        }
+
+        /// <summary>
+        /// A null selection, such as after the list is cleared, is ignored. Otherwise the matching
+        /// scheme is loaded into the editor and the form switches to update mode.
+        /// </summary>
+        private void lstSchemes_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.lstSchemes.SelectedItem == null)
+            {
+                return;
+            }
+            // The guid text starts 6 characters after the first "   ID:" match, the length of that
+            // marker. A row without the marker would make IndexOf return -1, and the substring
+            // would then start at index 5.
+            string str = this.lstSchemes.SelectedItem.ToString().Substring(this.lstSchemes.SelectedItem.ToString().IndexOf("   ID:") + 6);
+            foreach (ColorScheme scheme in frmMain.colColorShceme)
+            {
+                if (str.Equals(scheme.guid.ToString()))
+                {
+                    this.txtName.Text = scheme.name;
+                    this.foreColor = Color.FromArgb(scheme.foreColorValue);
+                    this.backColor = Color.FromArgb(scheme.backColorValue);
+                    this.transparency = scheme.transparency;
+                    // -16777216 is the ARGB value of opaque black (0xFF000000). This is the same
+                    // test the color buttons make against Color.Black, so the button caption stays
+                    // readable on a black face.
+                    if (scheme.foreColorValue == -16777216)
+                    {
+                        this.cmdColorFore.ForeColor = Color.LightGray;
+                    }
+                    else
+                    {
+                        this.cmdColorFore.ForeColor = Color.Black;
+                    }
+                    this.cmdColorFore.BackColor = this.foreColor;
+                    if (scheme.backColorValue == -16777216)
+                    {
+                        this.cmdColorBack.ForeColor = Color.LightGray;
+                    }
+                    else
+                    {
+                        this.cmdColorBack.ForeColor = Color.Black;
+                    }
+                    this.cmdColorBack.BackColor = this.backColor;
+                    // Setting Checked raises CheckedChanged when the value changes, which also
+                    // enables or disables the background button.
+                    this.chkTransparent.Checked = this.transparency;
+                    this.Invalidate();
+                    this.cmdCreate.Text = "Update";
+                    this.cmdDelete.Visible = true;
+                    // From here until cleared, Update and Delete act on this scheme object
+                    // directly.
+                    this.selectedScheme = scheme;
+                    break;
+                }
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void updateList()
+        {
+            // The list is refilled in collection order, which also drops any current selection.
+            this.lstSchemes.Items.Clear();
+            foreach (ColorScheme scheme in frmMain.colColorShceme)
+            {
+                this.lstSchemes.Items.Add(scheme.name + "                                                                 ID:" + scheme.guid.ToString());
+            }
+        }
+    }
+}
