@@ -89,7 +89,7 @@ namespace Zalvatec
          {
             try
             {
-               _symbol = new Bitmap(frmMain.campaignPath + "\\campaigns\\" + frmMain.campaign.shortName + "\\custom graphic\\" + symbolName);
+               _symbol = new Bitmap((frmMain.campaignPath + "\\campaigns\\" + frmMain.campaign.shortName + "\\custom graphic\\" + symbolName).Replace('\\', Path.DirectorySeparatorChar));
             }
             catch (Exception)
             {
@@ -137,7 +137,7 @@ namespace Zalvatec
          {
             try
             {
-               _symbol = new Bitmap(frmMain.campaignPath + "\\campaigns\\" + frmMain.campaign.shortName + "\\custom graphic\\" + newSymbol);
+               _symbol = new Bitmap((frmMain.campaignPath + "\\campaigns\\" + frmMain.campaign.shortName + "\\custom graphic\\" + newSymbol).Replace('\\', Path.DirectorySeparatorChar));
             }
             catch (Exception)
             {

@@ -24,8 +24,8 @@ namespace Zalvatec
         private CheckBox chkTransparent;
         private ColorDialog colorDialog;
         private Color foreColor = Color.Black;
-        private Label label1;
-        private Label label2;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label label2;
         private ListBox lstSchemes;
         private PictureBox pictureBox1;
         private ColorScheme selectedScheme = null;
@@ -285,10 +285,10 @@ namespace Zalvatec
             this.cmdColorBack = new Button();
             this.chkTransparent = new CheckBox();
             this.pictureBox1 = new PictureBox();
-            this.label1 = new Label();
+            this.label1 = new System.Windows.Forms.Label();
             this.txtName = new TextBox();
             this.cmdClear = new Button();
-            this.label2 = new Label();
+            this.label2 = new System.Windows.Forms.Label();
             this.lstSchemes = new ListBox();
             this.cmdClose = new Button();
             this.cmdDelete = new Button();

@@ -210,7 +210,7 @@ namespace Zalvatec
                 {
                     try
                     {
-                        customImage = new Bitmap(frmMain.campaignPath + "\\campaigns\\" + frmMain.campaign.shortName + "\\custom graphic\\" + listBox1.Items[listBox1.SelectedIndex]);
+                        customImage = new Bitmap((frmMain.campaignPath + "\\campaigns\\" + frmMain.campaign.shortName + "\\custom graphic\\" + listBox1.Items[listBox1.SelectedIndex]).Replace('\\', Path.DirectorySeparatorChar));
                         // For custom symbols, filename is only the bare file name inside the
                         // campaign's "custom graphic" folder, not a resource name.
                         filename = listBox1.Items[listBox1.SelectedIndex].ToString();

@@ -446,6 +446,7 @@ namespace Zalvatec
                                     if (tmpWaypt.Near(mainMap.currentCoord.X, mainMap.currentCoord.Y))
                                     {
                                         frmMain.currentWaypoint = tmpWaypt;
+                                        frmMain.currentUnit = tmpUnit2;
                                         // The first waypoint's leg starts at the unit's own
                                         // position. Every other leg starts at the previous
                                         // waypoint.
@@ -481,11 +482,9 @@ namespace Zalvatec
                                 int wayIndex = -1;
                                 frmMain.currentWaypoint.x = mainMap.currentCoord.X;
                                 frmMain.currentWaypoint.y = mainMap.currentCoord.Y;
-                                // The length is recomputed against currentUnit, not the unit the
-                                // waypoint was found on. If they differ, wayIndex stays -1 and
-                                // indexing at -2 throws, which the catch below reports. Length is
-                                // the Euclidean pixel distance. For example, a dx of 3 and a dy of
-                                // 4 give 5.
+                                // The length is recomputed against currentUnit, the unit the
+                                // waypoint was found on. Length is the Euclidean pixel distance.
+                                // For example, a dx of 3 and a dy of 4 give 5.
                                 if (frmMain.currentUnit.colWaypoints[0].Equals(frmMain.currentWaypoint))
                                 {
                                     frmMain.currentWaypoint.Length = Math.Sqrt(Math.Pow((double)Math.Abs(frmMain.currentWaypoint.x - frmMain.currentUnit.coord.X), 2.0) + Math.Pow((double)Math.Abs(frmMain.currentWaypoint.y - frmMain.currentUnit.coord.Y), 2.0));
@@ -952,6 +951,65 @@ namespace Zalvatec
         {
             drawMapgrid = !drawMapgrid;
             mapgridToolStripMenuItem.Checked = drawMapgrid;
+            Invalidate();
+        }
+
+        private void toolBtnViewGrid_Click(object sender, EventArgs e)
+        {
+            mapgridToolStripMenuItem_Click(sender, e);
+        }
+
+        // The View toggles: frmMain_Paint reads the check marks of units, areas, labels and
+        // lines; Unit.Draw and frmMain_Paint read the flags of the others.
+        private void unitsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            unitsToolStripMenuItem.Checked = !unitsToolStripMenuItem.Checked;
+            Invalidate();
+        }
+
+        private void areasToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            areasToolStripMenuItem1.Checked = !areasToolStripMenuItem1.Checked;
+            Invalidate();
+        }
+
+        private void labelsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            labelsToolStripMenuItem.Checked = !labelsToolStripMenuItem.Checked;
+            Invalidate();
+        }
+
+        private void linesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            linesToolStripMenuItem.Checked = !linesToolStripMenuItem.Checked;
+            Invalidate();
+        }
+
+        private void rangeCirclesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            viewRangeCircles = !viewRangeCircles;
+            rangeCirclesToolStripMenuItem.Checked = viewRangeCircles;
+            Invalidate();
+        }
+
+        private void aOAreasToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            viewAOArea = !viewAOArea;
+            aOAreasToolStripMenuItem.Checked = viewAOArea;
+            Invalidate();
+        }
+
+        private void chainOfCommandLinesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            drawCoC = !drawCoC;
+            chainOfCommandLinesToolStripMenuItem.Checked = drawCoC;
+            Invalidate();
+        }
+
+        private void singleUnitCoCLinesOnMouseoverToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            singleUnitCoC = !singleUnitCoC;
+            singleUnitCoCLinesOnMouseoverToolStripMenuItem.Checked = singleUnitCoC;
             Invalidate();
         }
         

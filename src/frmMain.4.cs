@@ -233,11 +233,14 @@ public partial class frmMain : Form
 		saveUnitForce(fSender);
 	}
 	
-	void saveUnitForce(string forceName) {
+	/// <summary>
+	/// Saves the units of one force, or with formation the units in that list, named forceName.
+	/// </summary>
+	void saveUnitForce(string forceName, List<Unit> formation = null) {
 		try {
 			if (campaign != null) {
 				saveFileDialog = new SaveFileDialog();
-				saveFileDialog.Title = "Save units for force: "+forceName;
+				saveFileDialog.Title = (formation == null ? "Save units for force: " : "Save units for formation: ")+forceName;
 	   			saveFileDialog.InitialDirectory = campaignPath+"\\campaigns\\"+campaign.shortName+"\\";
 	   			saveFileDialog.Filter = "units files (*.units)|*.units";
 	   			if(saveFileDialog.ShowDialog() == DialogResult.OK) {
@@ -261,8 +264,8 @@ public partial class frmMain : Form
 			   				if (unit.colorSchemeGuid != "") hasCScheme = true;
 			   				if (unit.colUnitRangeCircles != null && unit.colUnitRangeCircles.Count > 0) hasRangeCircles = true;
 			   				// Only units whose force matches the name taken from the sender's
-			   				// ToString are written.
-			   				if (unit.force == forceName) unit.WriteXml(xmlWriter);
+			   				// ToString, or the units of the formation, are written.
+			   				if (formation == null ? unit.force == forceName : formation.Contains(unit)) unit.WriteXml(xmlWriter);
 			   			}
 			   			xmlWriter.WriteEndElement();
 			   			if (hasRangeCircles == true) {
@@ -298,10 +301,188 @@ public partial class frmMain : Form
 		}
 	}
 
+	void saveUnitsForFormationsToolStripMenuItem_Click(object sender, System.EventArgs e) {
+		if (campaign == null) return;
+		// A formation is an HQ, picked among the units with subordinates, and every unit below it.
+		frmAssignHQ f = new frmAssignHQ();
+		f.Text = "Save units for formation";
+		f.lblForce.Text = "Formation HQ:";
+		foreach (Unit unit in colUnits) {
+			if (unit.subs.Count > 0) f.cmbUnitlist.Items.Add(unit.unitName);
+		}
+		if (f.ShowDialog(this) == DialogResult.OK) {
+			List<Unit> formation = new List<Unit>();
+			foreach (Unit unit in colUnits) {
+				if (unit.unitName.Equals(f.cmbUnitlist.Text) && unit.subs.Count > 0) {
+					formation.Add(unit);
+					break;
+				}
+			}
+			// Walks down the chain: each unit's subs hold the guids of the units under it.
+			for (int i = 0; i < formation.Count; i++) {
+				foreach (Unit unit in colUnits) {
+					if (formation[i].subs.Contains(unit.guid.ToString()) && !formation.Contains(unit)) formation.Add(unit);
+				}
+			}
+			if (formation.Count > 0) saveUnitForce(formation[0].unitName, formation);
+		}
+		f.Dispose();
+	}
+
+	void saveUnitsToolStripMenuItem_Click(object sender, System.EventArgs e) {
+		preSaveDatafile("units", "Save all units");
+	}
+
+	void saveUnitWaypointsToolStripMenuItem_Click(object sender, System.EventArgs e) {
+		preSaveDatafile("waypoints", "Save all unit waypoints");
+	}
+
+	void saveLabelsToolStripMenuItem_Click(object sender, System.EventArgs e) {
+		preSaveDatafile("labels", "Save labels");
+	}
+
+	void saveLinesToolStripMenuItem_Click(object sender, System.EventArgs e) {
+		preSaveDatafile("lines", "Save lines");
+	}
+
+	void saveAreasToolStripMenuItem_Click(object sender, System.EventArgs e) {
+		preSaveDatafile("areas", "Save areas");
+	}
+
 	void moveUnitToolStripMenuItem_Click(object sender, System.EventArgs e) {
 		moveUnit = true;
 	}
 	
+	void editUnitImageSizeToolStripMenuItem_Click(object sender, System.EventArgs e) {
+		frmInputBox box = new frmInputBox("Zalvatec", "Enter the unit's image size (1 is normal size)", currentUnit.CustomUnitSizeMod.ToString());
+		if (box.ShowDialog(this) == DialogResult.OK) {
+			try {
+				currentUnit.CustomUnitSizeMod = Convert.ToDouble(box.txtInput.Text);
+				this.Invalidate();
+			} catch (FormatException) {
+				MessageBox.Show("Unable to convert typed size to a number.\nPlease try again.");
+			}
+		}
+		box.Dispose();
+		hideContextMenu();
+	}
+
+	void AddRangeCircleToolStripMenuItemClick(object sender, System.EventArgs e) {
+		formCreateRangeCircle.UpdateList();
+		if (formCreateRangeCircle.ShowDialog(this) == DialogResult.OK) {
+			foreach (Circle circ in colRangeCircles) {
+				if (circ.Type.Equals(formCreateRangeCircle.cboCircles.Text)) {
+					// The unit gets its own copy of the campaign's circle, centred on it.
+					currentUnit.colUnitRangeCircles.Add((Circle)circ.Clone());
+					currentUnit.UpdateRangeCircles();
+					break;
+				}
+			}
+			this.Invalidate();
+		}
+		hideContextMenu();
+	}
+
+	void deleteLastRangeCircleToolStripMenuItem_Click(object sender, System.EventArgs e) {
+		currentUnit.colUnitRangeCircles.RemoveAt(currentUnit.colUnitRangeCircles.Count - 1);
+		this.Invalidate();
+		hideContextMenu();
+	}
+
+	void deleteAllRangeCirclesToolStripMenuItem_Click(object sender, System.EventArgs e) {
+		if (MessageBox.Show("Delete all range circles of this unit?", "Zalvatec", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
+			currentUnit.colUnitRangeCircles.Clear();
+			this.Invalidate();
+		}
+		hideContextMenu();
+	}
+
+	void addAttributeToolStripMenuItem_Click(object sender, System.EventArgs e) {
+		formAssignAttribute.UpdateList(false);
+		if (formAssignAttribute.ShowDialog(this) == DialogResult.OK) {
+			foreach (Attribute attr in colAttributes) {
+				if (attr.name.Equals(formAssignAttribute.cboAttribute.Text)) {
+					// The unit keeps its own copy with its own value.
+					Attribute unitAttr = (Attribute)attr.Clone();
+					unitAttr.value = formAssignAttribute.txtValue.Text;
+					currentUnit.colUnitAttributes.Add(unitAttr);
+					break;
+				}
+			}
+		}
+		hideContextMenu();
+	}
+
+	void showUnitInfoToolStripMenuItem_Click(object sender, System.EventArgs e) {
+		string info = "Unit: " + currentUnit.unitName + "\nForce: " + currentUnit.force;
+		ArrayList grid = mainMap.PixelToGrid(currentUnit.coord.X, currentUnit.coord.Y);
+		if (grid.Count > 0) info += "\nEast: " + grid[0] + "." + grid[1] + " - North: " + grid[2] + "." + grid[3];
+		foreach (Unit unit in colUnits) {
+			if (unit.guid.ToString().Equals(currentUnit.hq)) info += "\nHQ: " + unit.unitName;
+		}
+		foreach (Attribute attr in currentUnit.colUnitAttributes) {
+			info += "\n" + attr.name + ": " + attr.value;
+		}
+		MessageBox.Show(info, "Zalvatec", MessageBoxButtons.OK, MessageBoxIcon.Information);
+		hideContextMenu();
+	}
+
+	void drawUnitAreaToolStripMenuItem_Click(object sender, System.EventArgs e) {
+		createAreaToolStripMenuItem_Click(sender, e);
+		// The next area drawn becomes the unit's own (frmMain_MouseDown and MouseUp).
+		drawUnitArea = true;
+		hideContextMenu();
+	}
+
+	void addRectangleAOToolStripMenuItem_Click(object sender, System.EventArgs e) {
+		resetAllTools();
+		formAOArea.update = false;
+		formAOArea.ShowDialog(this);
+		// After OK the facing is pointed on the map.
+		if (drawAOArea) {
+			mouseMoving = false;
+			toolStripStatusLabelSelectedTool.Text = "Point the facing of the AO rectangle.";
+			toolStripStatusLabelSelectedTool.Visible = true;
+		}
+		hideContextMenu();
+	}
+
+	void editAORectangleToolStripMenuItem_Click(object sender, System.EventArgs e) {
+		formAOArea.update = true;
+		formAOArea.txtWidth.Text = currentArea.size.Width.ToString();
+		formAOArea.txtHeight.Text = currentArea.size.Height.ToString();
+		formAOArea.foreColor = currentArea.foregroundColor;
+		formAOArea.picColor.BackColor = currentArea.foregroundColor;
+		formAOArea.scrlTransparency.Value = currentArea.foregroundColor.A;
+		formAOArea.chkBorder.Checked = currentArea.border;
+		formAOArea.rbFillSolid.Checked = currentArea.fillStyle == "solid";
+		formAOArea.rbFillOutline.Checked = currentArea.fillStyle == "outline";
+		formAOArea.rbFillHatch.Checked = currentArea.fillStyle == "hatch";
+		formAOArea.cboHatchStyle.Text = currentArea.hatchStyle.ToString();
+		formAOArea.ShowDialog(this);
+		formAOArea.update = false;
+		this.Invalidate();
+		hideContextMenu();
+	}
+
+	void deleteAORectangleToolStripMenuItem_Click(object sender, System.EventArgs e) {
+		if (MessageBox.Show("Delete the AO rectangle of this unit?", "Zalvatec", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
+			colAreas.Remove(currentArea);
+			currentUnit.areaID = "";
+			currentArea = null;
+			this.Invalidate();
+		}
+		hideContextMenu();
+	}
+
+	void setNewAngleToolStripMenuItem_Click(object sender, System.EventArgs e) {
+		resetAllTools();
+		updateAOAngle = true;
+		firstmove = true;
+		mouseMoving = false;
+		hideContextMenu();
+	}
+
 	void toFrontToolStripMenuItem_Click(object sender, System.EventArgs e) {
 		colUnits.Remove(currentUnit);
 		// Inserting at Count moves the unit to the end of the list. The drawing order then follows
@@ -445,6 +626,153 @@ public partial class frmMain : Form
 		this.formCreatUnit.ShowDialog(this);
 	}
 		
+	void toolBtnCreateUnits_Click(object sender, EventArgs e)
+	{
+		createUnitToolStripMenuItem_Click(sender, e);
+	}
+
+	void createRangeCirclesToolStripMenuItem_Click(object sender, EventArgs e)
+	{
+		// Its Exit only hides it, so the same form is shown again next time.
+		formCreateUpdateRangeCircles.ShowDialog(this);
+		this.Invalidate();
+	}
+
+	void createupateAttributesToolStripMenuItem_Click(object sender, EventArgs e)
+	{
+		formAssignAttribute.UpdateList(true);
+		if (formAssignAttribute.ShowDialog(this) == DialogResult.OK && formAssignAttribute.cboAttribute.Text != "") {
+			// A known name gets the new value, a new name a new attribute.
+			Attribute found = colAttributes.Find(a => a.name.Equals(formAssignAttribute.cboAttribute.Text));
+			if (found != null)
+				found.value = formAssignAttribute.txtValue.Text;
+			else
+				colAttributes.Add(new Attribute(formAssignAttribute.cboAttribute.Text, formAssignAttribute.txtValue.Text));
+		}
+	}
+
+	void createLabelToolStripMenuItem_Click(object sender, EventArgs e)
+	{
+		resetAllTools();
+		formLabel.txtText.Text = "";
+		if (formLabel.ShowDialog(this) == DialogResult.OK && formLabel.txtText.Text != "") {
+			// The template: each click on the map places a copy of it.
+			currentLabel = new Label(formLabel.txtText.Text, formLabel.fontColor.ToArgb(), new Point(0, 0), formLabel.font, formLabel.chkBox.Checked, formLabel.chkBorder.Checked, formLabel.chkTransparent.Checked, formLabel.boxColor.ToArgb());
+			placeLabel = true;
+			toolStripStatusLabelSelectedTool.Text = "Placing labels.";
+			toolStripStatusLabelSelectedTool.Visible = true;
+		}
+	}
+
+	void toolBtnCreateLabel_Click(object sender, EventArgs e)
+	{
+		createLabelToolStripMenuItem_Click(sender, e);
+	}
+
+	void editLabelToolStripMenuItem_Click(object sender, EventArgs e)
+	{
+		formLabel.txtText.Text = currentLabel.text;
+		formLabel.font = currentLabel.font;
+		formLabel.fontColor = currentLabel.fontColor;
+		formLabel.boxColor = currentLabel.boxBackColor;
+		formLabel.chkBox.Checked = currentLabel.box;
+		formLabel.chkBorder.Checked = currentLabel.border;
+		formLabel.chkTransparent.Checked = currentLabel.tranparent;
+		formLabel.UpdateControls();
+		if (formLabel.ShowDialog(this) == DialogResult.OK) {
+			currentLabel.text = formLabel.txtText.Text;
+			currentLabel.font = formLabel.font;
+			// The colours are kept both as ARGB values and as Colors, as Label does.
+			currentLabel.color = formLabel.fontColor.ToArgb();
+			currentLabel.fontColor = formLabel.fontColor;
+			currentLabel.boxColor = formLabel.boxColor.ToArgb();
+			currentLabel.boxBackColor = formLabel.boxColor;
+			currentLabel.box = formLabel.chkBox.Checked;
+			currentLabel.border = formLabel.chkBorder.Checked;
+			currentLabel.tranparent = formLabel.chkTransparent.Checked;
+			this.Invalidate();
+		}
+		hideLabelContextMenu();
+	}
+
+	void moveLabelToolStripMenuItem_Click(object sender, EventArgs e)
+	{
+		moveLabel = true;
+		hideLabelContextMenu();
+	}
+
+	void deleteLabelToolStripMenuItem_Click(object sender, EventArgs e)
+	{
+		if (MessageBox.Show("Delete this label?", "Zalvatec", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
+			colLabel.Remove(currentLabel);
+			currentLabel = null;
+			this.Invalidate();
+		}
+		hideLabelContextMenu();
+	}
+
+	void drawLinesToolStripMenuItem_Click(object sender, EventArgs e)
+	{
+		resetAllTools();
+		if (formLine.ShowDialog(this) == DialogResult.OK) {
+			lineColor = formLine.lineColor;
+			lineWidth = (float)formLine.numWidth.Value;
+			lineDashStyle = formLine.dashStyle;
+			lineArrow = formLine.chkArrow.Checked;
+			drawSingleLines = formLine.rbSingleLines.Checked;
+			drawPolyLines = formLine.rbPolyLines.Checked;
+			drawLineStart = true;
+			toolStripStatusLabelSelectedTool.Text = drawSingleLines ? "Drawing single lines." : "Drawing poly lines.";
+			toolStripStatusLabelSelectedTool.Visible = true;
+		}
+	}
+
+	void toolBtnCreateLine_Click(object sender, EventArgs e)
+	{
+		drawLinesToolStripMenuItem_Click(sender, e);
+	}
+
+	void createAreaToolStripMenuItem_Click(object sender, EventArgs e)
+	{
+		resetAllTools();
+		// frmArea stays open beside the map; its Draw button starts drawing.
+		if (!formArea.Visible) {
+			formArea.Location = new Point(this.Left + 20, this.Top + 120);
+			formArea.Show(this);
+		} else {
+			formArea.Activate();
+		}
+	}
+
+	void toolBtnCreateArea_Click(object sender, EventArgs e)
+	{
+		createAreaToolStripMenuItem_Click(sender, e);
+	}
+
+	void importCustomUnitGraphicsToolStripMenuItem_Click(object sender, EventArgs e)
+	{
+		OpenFileDialog dialog = new OpenFileDialog();
+		dialog.Filter = "BMP files|*.bmp|GIF files|*.gif|JPG files|*.jpg|PNG files|*.png|All image files|*.bmp;*.gif;*.jpg;*.png";
+		dialog.FilterIndex = 5;
+		dialog.Multiselect = true;
+		if (dialog.ShowDialog(this) == DialogResult.OK) {
+			try {
+				string folder = campaignPath + "\\campaigns\\" + campaign.shortName + "\\custom graphic";
+				if (!Directory.Exists(folder)) {
+					Directory.CreateDirectory(folder);
+				}
+				// As in Create unit, an existing file of the same name is kept.
+				foreach (string file in dialog.FileNames) {
+					if (!File.Exists(folder + "\\" + Path.GetFileName(file))) {
+						File.Copy(file, folder + "\\" + Path.GetFileName(file));
+					}
+				}
+			} catch (Exception e1) {
+				MessageBox.Show("Unable to import custom unit graphics.\nError message was: \n" + e1.Message, "Zalvatec", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+		}
+	}
+
 	void saveToolStripMenuItem_Click(object sender, EventArgs e) {
 		if (campaign != null) {
 		 	saveFileDialog = new SaveFileDialog();
@@ -459,14 +787,13 @@ public partial class frmMain : Form
 	
 	void createNewCampaignToolStripMenuItem_Click(object sender, EventArgs e)
 	{
-		if (campaign != null) {
-			if (MessageBox.Show("You allready have an active campaign loaded.\nDo you want to create a new campaign file?", "Zalvatec", MessageBoxButtons.YesNo) == DialogResult.Yes) {
+			if (campaign == null || MessageBox.Show("You allready have an active campaign loaded.\nDo you want to create a new campaign file?", "Zalvatec", MessageBoxButtons.YesNo) == DialogResult.Yes) {
 				// The state is cleared before the dialog opens. The code relies on
 				// frmCreateCampaign setting campaign itself, because it checks campaign afterwards
 				// and not the dialog result.
-				this.mainMap = null;
-				this.campaign = null;
-				this.colUnits = new List <Unit>();
+				mainMap = null;
+				campaign = null;
+				colUnits = new List <Unit>();
 				this.colLabel = new List<Label>();
 				this.colLines = new List<Line>();
 				this.colAreas = new List<Area>();
@@ -476,7 +803,7 @@ public partial class frmMain : Form
 				if (campaign != null) {
 					try {
 				   		string mapFilename = campaignPath+"\\campaigns\\"+campaign.shortName+"\\"+campaign.mapname;
-				   		this.mainMap = new Map(new Bitmap(mapFilename));
+				   		mainMap = new Map(new Bitmap(mapFilename.Replace('\\', Path.DirectorySeparatorChar)));
 				   		this.mapLoaded = true;
 				   		string filename = campaignPath+"\\campaigns\\"+campaign.shortName+"\\"+campaign.shortName+".xml";
 				   		saveCampaign(filename);
@@ -487,16 +814,15 @@ public partial class frmMain : Form
 				   	}
 				}
 			}
-		}
 		this.Invalidate();
 	}
 	
 	void loadExistingCampaignToolStripMenuItem_Click(object sender, EventArgs e) {
 		if (campaign != null) {
 			if (MessageBox.Show("You allready have an active campaign loaded.\nDo you want to load a new campaign file?", "Zalvatec", MessageBoxButtons.YesNo) == DialogResult.Yes) {
-				this.mainMap = null;
-				this.campaign = null;
-				this.colUnits = new List <Unit>();
+				mainMap = null;
+				campaign = null;
+				colUnits = new List <Unit>();
 				this.colLabel = new List<Label>();
 				this.colLines = new List<Line>();
 				this.colAreas = new List<Area>();
@@ -679,6 +1005,110 @@ public partial class frmMain : Form
 				File.Move(fileName + "_bak", fileName);
 			}
 		}
+	}
+
+	/// <summary>
+	/// Shows and enables what waits for a campaign, once one is created or loaded.
+	/// </summary>
+	void EnableMenues() {
+		foreach (ToolStripItem item in toolStripMain.Items) {
+			item.Enabled = true;
+		}
+		// The Timer button, Adjust map grid and the rangefinders wait for the map grid.
+		toolBtnMoveSim.Enabled = mainMap.mapGridset;
+		adjustCoordinateToolStripMenuItem.Enabled = mainMap.mapGridset;
+		rangefinderToolStripMenuItem.Enabled = mainMap.mapGridset;
+		rangefinderPathToolStripMenuItem.Enabled = mainMap.mapGridset;
+
+		toolStripMenuItem2.Visible = true;
+		saveCampaignToolStripMenuItem.Visible = true;
+		saveToolStripMenuItem.Visible = true;
+		saveDatafileToolStripMenuItem.Visible = true;
+		foreach (ToolStripItem item in saveDatafileToolStripMenuItem.DropDownItems) {
+			item.Visible = true;
+		}
+		loadDatafileToolStripMenuItem.Visible = true;
+		toolStripMenuItem3.Visible = true;
+
+		foreach (ToolStripItem item in editToolStripMenuItem.DropDownItems) {
+			if (item != adjustCoordinateToolStripMenuItem) item.Enabled = true;
+		}
+		foreach (ToolStripItem item in viewToolStripMenuItem.DropDownItems) {
+			item.Enabled = true;
+		}
+		foreach (ToolStripMenuItem tool in new ToolStripMenuItem[] { lineToolStripMenuItem, waypointsToolStripMenuItem, areasToolStripMenuItem }) {
+			tool.Enabled = true;
+			foreach (ToolStripItem item in tool.DropDownItems) {
+				item.Enabled = true;
+			}
+		}
+
+		toolStripStatusLabelCampaign.Text = "Campaign: " + campaign.fullName;
+		toolStripStatusLabelCampaign.Visible = true;
+		toolstripStatusLabelZoom.Visible = true;
+
+		// One item per force; forceSelected_Click saves the units of the force named by its text.
+		saveUnitsForForceToolStripMenuItem.DropDownItems.Clear();
+		foreach (string force in campaign.forces) {
+			saveUnitsForForceToolStripMenuItem.DropDownItems.Add(force, null, new EventHandler(forceSelected_Click));
+		}
+	}
+
+	/// <summary>
+	/// Turns every map tool off, with its menu check mark and status text.
+	/// </summary>
+	void resetAllTools() {
+		moveUnit = false;
+		placeNewUnit = false;
+		setFirstCoordPoint = false;
+		setSecondCoordPoint = false;
+		adjustMapGrid = false;
+		adjustCoordinateToolStripMenuItem.Checked = false;
+		addWaypoints = false;
+		rangefinder = false;
+		rangefinderStart = false;
+		rangefinderToolStripMenuItem.Checked = false;
+		rangefinderPath = false;
+		rangefinderPathStart = false;
+		rangefinderPathToolStripMenuItem.Checked = false;
+		rangePathList.Clear();
+		rangeAccu = 0;
+		range = 0;
+		moveLabel = false;
+		placeLabel = false;
+		moveWaypoint = false;
+		moveUnitWaypointsToolStripMenuItem.Checked = false;
+		editWaypoint = false;
+		editUnitWaypointSpeedToolStripMenuItem.Checked = false;
+		drawTmpWaypointlines = false;
+		drawTmpLine = false;
+		moveLine = false;
+		moveLineStart = false;
+		moveLineToolStripMenuItem1.Checked = false;
+		deleteLine = false;
+		deleteLineSegmentToolStripMenuItem.Checked = false;
+		deleteArea = false;
+		deleteAreaToolStripMenuItem.Checked = false;
+		moveArea = false;
+		moveAreaStart = false;
+		moveEntireAreaToolStripMenuItem.Checked = false;
+		editPolyAreaNode = false;
+		editPolyareaNodesToolStripMenuItem.Checked = false;
+		drawLineStart = false;
+		drawSingleLines = false;
+		drawPolyLines = false;
+		drawAreaStart = false;
+		drawAreaRectangle = false;
+		drawAreaEllipse = false;
+		drawAreaPolygon = false;
+		drawUnitArea = false;
+		formArea.Hide();
+		drawAOArea = false;
+		updateAOAngle = false;
+		mouseMoving = false;
+		toolStripStatusLabelSelectedTool.Visible = false;
+		statusStripMainLabel4.Visible = false;
+		this.Invalidate();
 	}
 
 	/// <summary>

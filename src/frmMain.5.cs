@@ -327,5 +327,208 @@ namespace Zalvatec
 			// Only sets the mode flag; waypoints are added by later map input.
 			addWaypoints = true;
 		}
+
+		private void deleteAllWaypointsToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			if (MessageBox.Show("Delete all waypoints of this unit?", "Zalvatec", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
+				currentUnit.colWaypoints.Clear();
+				currentUnit.movingTowardWaypoint = -1;
+				this.Invalidate();
+			}
+			hideContextMenu();
+		}
+
+		private void deleteAllWaypointsToolStripMenuItem1_Click(object sender, EventArgs e)
+		{
+			if (MessageBox.Show("Delete all waypoints of every unit?", "Zalvatec", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
+				foreach (Unit unit in colUnits) {
+					unit.colWaypoints.Clear();
+					unit.movingTowardWaypoint = -1;
+				}
+				this.Invalidate();
+			}
+		}
+
+		private void moveUnitWaypointsToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			bool on = !moveWaypoint;
+			resetAllTools();
+			moveWaypoint = on;
+			moveUnitWaypointsToolStripMenuItem.Checked = on;
+			toolStripStatusLabelSelectedTool.Text = "Move unit waypoints.";
+			toolStripStatusLabelSelectedTool.Visible = on;
+		}
+
+		private void editUnitWaypointSpeedToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			bool on = !editWaypoint;
+			resetAllTools();
+			editWaypoint = on;
+			editUnitWaypointSpeedToolStripMenuItem.Checked = on;
+			toolStripStatusLabelSelectedTool.Text = "Edit unit waypoint.";
+			toolStripStatusLabelSelectedTool.Visible = on;
+		}
+
+		/// <summary>
+		/// After currentWaypoint was moved, the leg after it starts from its new place.
+		/// </summary>
+		private void updateUnitWaypoints()
+		{
+			if (currentUnit == null || currentWaypoint == null) return;
+			int i = currentUnit.colWaypoints.IndexOf(currentWaypoint);
+			if (i >= 0 && i + 1 < currentUnit.colWaypoints.Count) {
+				Waypoint next = currentUnit.colWaypoints[i + 1];
+				next.prevX = currentWaypoint.x;
+				next.prevY = currentWaypoint.y;
+				next.Length = Math.Sqrt(Math.Pow(next.x - next.prevX, 2.0) + Math.Pow(next.y - next.prevY, 2.0));
+			}
+		}
+
+		/// <summary>
+		/// After currentWaypoint's times were edited, currentUnit's later waypoints move by the
+		/// change of its end time; dTime is the old end minus the new end.
+		/// </summary>
+		private void updateWayptAfterEdit(TimeSpan dTime)
+		{
+			int i = currentUnit.colWaypoints.IndexOf(currentWaypoint);
+			for (int j = i + 1; j > 0 && j < currentUnit.colWaypoints.Count; j++) {
+				currentUnit.colWaypoints[j].starting -= dTime;
+				currentUnit.colWaypoints[j].ending -= dTime;
+			}
+		}
+
+		private void setCurrentDatetimeToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			formDateTime.dateTimePicker1.Value = campaign.dateTime;
+			if (formDateTime.ShowDialog(this) == DialogResult.OK) {
+				campaign.dateTime = formDateTime.dateTimePicker1.Value;
+				((DateTimePicker)simRunStart.Control).Value = campaign.dateTime;
+				// A first waypoint starting before the new time moves up to it.
+				foreach (Unit unit in colUnits) {
+					unit.recalcWpt();
+				}
+				this.Invalidate();
+			}
+		}
+
+		#region Movement simulation
+		private void toolBtnMoveSim_Click(object sender, EventArgs e)
+		{
+			toolStripBottom.Visible = !toolStripBottom.Visible;
+			toolBtnMoveSim.Checked = toolStripBottom.Visible;
+			frmMain_ResizeEnd(sender, e);
+		}
+
+		/// <summary>
+		/// Runs the simulation from the start picker's time to the end of the last waypoint, in a
+		/// hundred steps of the timer.
+		/// </summary>
+		private void toolBtnSimStart_Click(object sender, EventArgs e)
+		{
+			if (simulatorRunning && tmrMovementsimulator.Enabled) return;
+			simStart = ((DateTimePicker)simRunStart.Control).Value;
+			simEnd = simStart;
+			foreach (Unit unit in colUnits) {
+				if (unit.colWaypoints.Count > 0 && unit.colWaypoints[unit.colWaypoints.Count - 1].ending > simEnd)
+					simEnd = unit.colWaypoints[unit.colWaypoints.Count - 1].ending;
+			}
+			timerTicks = 0;
+			currentSimuDate = simStart;
+			simulatorRunning = true;
+			timerPause = false;
+			moveUnitsToSimulationTime();
+			tmrMovementsimulator.Start();
+		}
+
+		private void toolBtnSimPause_Click(object sender, EventArgs e)
+		{
+			if (simulatorRunning) {
+				timerPause = !timerPause;
+				tmrMovementsimulator.Enabled = !timerPause;
+			}
+		}
+
+		private void toolBtnSimRevind_Click(object sender, EventArgs e)
+		{
+			tmrMovementsimulator.Stop();
+			simulatorRunning = false;
+			timerPause = false;
+			foreach (Unit unit in colUnits) {
+				unit.tmpPoint = unit.coord;
+				unit.movingTowardWaypoint = 0;
+			}
+			toolLblCurSimuTime.Text = "(not running)";
+			this.Invalidate();
+		}
+
+		/// <summary>
+		/// Makes the simulated places the units' own: each unit stands where the simulation put
+		/// it, the waypoints it has passed go, and the campaign's time is the simulation time.
+		/// </summary>
+		private void toolBtnSimRecord_Click(object sender, EventArgs e)
+		{
+			if (!simulatorRunning) return;
+			foreach (Unit unit in colUnits) {
+				unit.coord = unit.tmpPoint;
+				unit.colWaypoints.RemoveAll(wp => wp.ending <= currentSimuDate);
+				if (unit.colWaypoints.Count > 0) {
+					// The leg under way now starts here and now.
+					Waypoint next = unit.colWaypoints[0];
+					if (next.starting < currentSimuDate) next.starting = currentSimuDate;
+					next.prevX = unit.coord.X;
+					next.prevY = unit.coord.Y;
+					next.Length = Math.Sqrt(Math.Pow(next.x - next.prevX, 2.0) + Math.Pow(next.y - next.prevY, 2.0));
+					unit.movingTowardWaypoint = 0;
+				} else {
+					unit.movingTowardWaypoint = -1;
+				}
+				unit.UpdateRangeCircles();
+			}
+			campaign.dateTime = currentSimuDate;
+			((DateTimePicker)simRunStart.Control).Value = currentSimuDate;
+			this.Invalidate();
+		}
+
+		private void tmrMovementsimulator_Tick(object sender, EventArgs e)
+		{
+			timerTicks++;
+			long step = Math.Max((simEnd - simStart).Ticks / 100, TimeSpan.TicksPerMinute);
+			currentSimuDate = simStart.AddTicks(step * timerTicks);
+			if (currentSimuDate >= simEnd) {
+				currentSimuDate = simEnd;
+				tmrMovementsimulator.Stop();
+			}
+			moveUnitsToSimulationTime();
+		}
+
+		/// <summary>
+		/// Puts every unit's tmpPoint where its waypoints' start and end times place it at
+		/// currentSimuDate; movingTowardWaypoint is the leg it is on.
+		/// </summary>
+		private void moveUnitsToSimulationTime()
+		{
+			foreach (Unit unit in colUnits) {
+				unit.tmpPoint = unit.coord;
+				unit.movingTowardWaypoint = 0;
+				Point from = unit.coord;
+				for (int i = 0; i < unit.colWaypoints.Count; i++) {
+					Waypoint wp = unit.colWaypoints[i];
+					unit.movingTowardWaypoint = i;
+					if (currentSimuDate < wp.starting) break;
+					if (currentSimuDate < wp.ending) {
+						double part = (currentSimuDate - wp.starting).TotalSeconds / (wp.ending - wp.starting).TotalSeconds;
+						unit.tmpPoint = new Point(from.X + (int)((wp.x - from.X) * part), from.Y + (int)((wp.y - from.Y) * part));
+						break;
+					}
+					// This leg is done.
+					unit.tmpPoint = new Point(wp.x, wp.y);
+					unit.movingTowardWaypoint = i + 1;
+					from = unit.tmpPoint;
+				}
+			}
+			toolLblCurSimuTime.Text = currentSimuDate.ToString("MMMM dd, yyyy - HH:mm");
+			this.Invalidate();
+		}
+		#endregion Movement simulation
 	}
 }

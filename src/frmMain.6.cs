@@ -12,6 +12,22 @@ namespace Zalvatec
     public partial class frmMain : Form
     {
         #region New Data File Handling
+        private void loadDatafileToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (campaign != null)
+            {
+                openFileDialogMain = new OpenFileDialog();
+                openFileDialogMain.InitialDirectory = campaignPath + "\\campaigns\\" + campaign.shortName + "\\";
+                openFileDialogMain.Filter = "Data files (*.units;*.waypoints;*.labels;*.lines;*.areas)|*.units;*.waypoints;*.labels;*.lines;*.areas";
+                openFileDialogMain.Multiselect = false;
+                if (openFileDialogMain.ShowDialog() == DialogResult.OK)
+                {
+                    readDataFile(openFileDialogMain.FileName);
+                    this.Invalidate();
+                }
+            }
+        }
+
         /// <summary>
         /// Merges one data file into the open map. Only one group of content is loaded per file,
         /// chosen in this order: "unit" elements, then "unitwaypoint", then "line", then "label",
@@ -491,17 +507,20 @@ namespace Zalvatec
                         lineColor = (elm.SelectSingleNode("linecolor") != null) ? elm.SelectSingleNode("linecolor").InnerText : Color.Black.ToArgb().ToString();
                         lineWidth = (elm.SelectSingleNode("linewidth") != null) ? elm.SelectSingleNode("linewidth").InnerText : "1";
                         lineDashStyle = (elm.SelectSingleNode("linedashstyle") != null) ? elm.SelectSingleNode("linedashstyle").InnerText : "Solid";
-                        // The text names are mapped to DashStyle values. Any other text, including
-                        // "Solid" or a misspelling, becomes Solid.
+                        // The text names and the enum names that Line.WriteXml writes are mapped
+                        // to DashStyle values. Any other text, including "Solid" or a misspelling,
+                        // becomes Solid.
                         DashStyle tmpLineDashStyle;
                         switch (lineDashStyle)
                         {
                             case "Dash":
                                 tmpLineDashStyle = DashStyle.Dash;
                                 break;
+                            case "DashDot":
                             case "Dash-Dot":
                                 tmpLineDashStyle = DashStyle.DashDot;
                                 break;
+                            case "DashDotDot":
                             case "Dash-Dot-Dot":
                                 tmpLineDashStyle = DashStyle.DashDotDot;
                                 break;

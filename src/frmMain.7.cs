@@ -1,6 +1,5 @@
 using System; using System.Collections.Generic; using System.ComponentModel; using System.Drawing; using System.Windows.Forms; using System.Xml; using System.Reflection;
 using System.Drawing.Drawing2D; using System.Drawing.Imaging; using System.IO; using System.Diagnostics; using System.Runtime.InteropServices; using System.Globalization;
-using Zalvatec.Classes.POM; using Zalvatec.Classes.Campaign; using Zalvatec.Classes.BattleOrders;
 namespace Zalvatec
 {
     partial class frmMain
@@ -114,7 +113,7 @@ namespace Zalvatec
                 String mapFullFilePath = mapFile.Directory + @"\" + campaignmapname;
                 FileInfo file = new FileInfo(mapFullFilePath);
                 if (file.Exists)
-                    mainMap = new Map(new Bitmap(mapFullFilePath));
+                    mainMap = new Map(new Bitmap(mapFullFilePath.Replace('\\', Path.DirectorySeparatorChar)));
                 else
                 {
                     // map file not found, so ask player to locate it manually
@@ -307,8 +306,8 @@ namespace Zalvatec
                         foreach (XmlNode at in attNodes)
                         {
                             XmlElement attElement = (XmlElement)at;
-                            attName = attElement.SelectSingleNode("attributename") != null ? attElement.SelectSingleNode("attributename").InnerText : "unknown";
-                            attValue = attElement.SelectSingleNode("attributevalue") != null ? attElement.SelectSingleNode("attributevalue").InnerText : "unknown";
+                            attName = attElement.SelectSingleNode("unitattributename") != null ? attElement.SelectSingleNode("unitattributename").InnerText : "unknown";
+                            attValue = attElement.SelectSingleNode("unitattributevalue") != null ? attElement.SelectSingleNode("unitattributevalue").InnerText : "unknown";
                             a = new Attribute(attName, attValue);
                             u.colUnitAttributes.Add(a);
                         }
@@ -379,16 +378,18 @@ namespace Zalvatec
                     liWidth = lineElement.SelectSingleNode("linewidth") != null ? lineElement.SelectSingleNode("linewidth").InnerText : "1";
                     liStyle = lineElement.SelectSingleNode("linedashstyle") != null ? lineElement.SelectSingleNode("linedashstyle").InnerText : "Solid";
                     DashStyle dashStyle = DashStyle.Solid;
-                    // Only these four display names map to dash styles; "Solid" and any
-                    // unrecognised text give a solid line.
+                    // These display names and the enum names that Line.WriteXml writes map to
+                    // dash styles; "Solid" and any unrecognised text give a solid line.
                     switch ( liStyle )                                  // Zalvatec v0.0.1.1
                     {
                         case "Dash":
                             dashStyle = DashStyle.Dash;
                             break;
+                        case "DashDot":
                         case "Dash-Dot":
                             dashStyle = DashStyle.DashDot;
                             break;
+                        case "DashDotDot":
                         case "Dash-Dot-Dot":
                             dashStyle = DashStyle.DashDotDot;
                             break;
@@ -561,6 +562,87 @@ namespace Zalvatec
                 }
 
             }
+        }
+        /// <summary>
+        /// Turns the range finder on or off; like the path tool it needs the grid scale. A drag on
+        /// the map shows the distance.
+        /// </summary>
+        private void rangefinderToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (mainMap != null && mainMap.mapGridset)
+            {
+                bool on = !rangefinder;
+                resetAllTools();
+                rangefinder = on;
+                rangefinderToolStripMenuItem.Checked = on;
+                toolStripStatusLabelSelectedTool.Text = "Range finder.";
+                toolStripStatusLabelSelectedTool.Visible = on;
+            }
+        }
+
+        // The line and area tools of the Tools menu: each turns its tool on or off with its check
+        // mark and turns the other tools off.
+        private void moveLineToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            bool on = !moveLine;
+            resetAllTools();
+            moveLine = on;
+            moveLineStart = on;
+            moveLineToolStripMenuItem1.Checked = on;
+            toolStripStatusLabelSelectedTool.Text = "Move line point.";
+            toolStripStatusLabelSelectedTool.Visible = on;
+        }
+
+        private void deleteLineSegmentToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            bool on = !deleteLine;
+            resetAllTools();
+            deleteLine = on;
+            deleteLineSegmentToolStripMenuItem.Checked = on;
+            toolStripStatusLabelSelectedTool.Text = "Delete line.";
+            toolStripStatusLabelSelectedTool.Visible = on;
+        }
+
+        private void deleteAreaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            bool on = !deleteArea;
+            resetAllTools();
+            deleteArea = on;
+            deleteAreaToolStripMenuItem.Checked = on;
+            toolStripStatusLabelSelectedTool.Text = "Delete area.";
+            toolStripStatusLabelSelectedTool.Visible = on;
+        }
+
+        private void editPolyareaNodesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            bool on = !editPolyAreaNode;
+            resetAllTools();
+            editPolyAreaNode = on;
+            moveLineStart = on;
+            editPolyareaNodesToolStripMenuItem.Checked = on;
+            toolStripStatusLabelSelectedTool.Text = "Move polygon area node.";
+            toolStripStatusLabelSelectedTool.Visible = on;
+        }
+
+        private void moveEntireAreaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            bool on = !moveArea;
+            resetAllTools();
+            moveArea = on;
+            moveEntireAreaToolStripMenuItem.Checked = on;
+            toolStripStatusLabelSelectedTool.Text = "Move area.";
+            toolStripStatusLabelSelectedTool.Visible = on;
+        }
+
+        /// <summary>
+        /// For developers: the map's grid and zoom state.
+        /// </summary>
+        private void debugToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (mainMap != null)
+                MessageBox.Show("Grid set: " + mainMap.mapGridset + "\nPixels per km: " + mainMap.pixPrKm + "\nKm per grid: " + mainMap.kmPrGrid +
+                    "\nGrid start point: " + mainMap.startCoordPoint + "\nGrid start east/north: " + mainMap.startXCoord + "/" + mainMap.startYCoord +
+                    "\nZoom level: " + mainMap.zoomLevel + "\nSource rectangle: " + mainMap.srcRect, "Zalvatec");
         }
     }
 }

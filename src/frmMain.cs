@@ -19,6 +19,58 @@ namespace Zalvatec
 		#region Variables
 		public static string areaType;
 		public static string areaFillStyle;
+
+		// Shared with the dialogs and the map classes, which read them as frmMain.X.
+		public static Map mainMap;
+		public static Campaign campaign;
+		// frmCreateCampaign creates campaigns\<short name> under the program's folder.
+		public static string campaignPath = Application.StartupPath;
+		public static List<Unit> colUnits = new List<Unit>();
+		public static List<Circle> colRangeCircles = new List<Circle>();
+		public static List<ColorScheme> colColorShceme = new List<ColorScheme>();
+		public static List<Attribute> colAttributes = new List<Attribute>();
+		public static Unit currentUnit;
+		public static Area currentArea;
+		public static Line currentLine;
+		public static Label currentLabel;
+		public static Waypoint currentWaypoint;
+		public static bool placeNewUnit = false;
+		public static bool drawAOArea = false;
+		public static Area tmpAOArea;
+		public static bool drawCoC = false;
+		public static bool singleUnitCoC = false;
+		public static string drawCoCForUnitGUID = "";
+		public static bool simulatorRunning = false;
+		public static bool viewRangeCircles = true;
+
+		List<Label> colLabel = new List<Label>();
+		List<Line> colLines = new List<Line>();
+		List<Area> colAreas = new List<Area>();
+		string zalvatecVersion = "0.0.1.1";
+		bool viewAOArea = true;
+		bool placeLabel = false;
+		// The area and line tools; frmArea sets them while it stays open beside the map.
+		public bool drawAreaStart = false;
+		public bool drawAreaRectangle = false;
+		public bool drawAreaEllipse = false;
+		public bool drawAreaPolygon = false;
+		bool drawLineStart = false;
+		bool drawSingleLines = false;
+		bool drawPolyLines = false;
+		Color lineColor = Color.Black;
+		float lineWidth = 1;
+		System.Drawing.Drawing2D.DashStyle lineDashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
+		bool lineArrow = false;
+		public Color areaColor = Color.Black;
+		public System.Drawing.Drawing2D.HatchStyle areaHatchStyle = System.Drawing.Drawing2D.HatchStyle.Horizontal;
+		public bool areaBorder = false;
+
+		/// <summary>
+		/// The map's pixels per km, for the AO rectangles (Area.DrawOARect).
+		/// </summary>
+		public static int GetPixPrKm() {
+			return mainMap.pixPrKm;
+		}
         
 		public System.DateTime simStart = System.DateTime.Now;
 		public System.DateTime simEnd = System.DateTime.Now;
@@ -486,6 +538,41 @@ namespace Zalvatec
 					if (formOverview != null && !formOverview.IsDisposed) { formOverview.UpdateOverviewMap(); }
 				}
 			}
+		}
+		private void toolBtnUnitsizeInc_Click(object sender, EventArgs e) {
+			// The same step as Ctrl + wheel.
+			unitSizeMod += 0.1;
+			this.Invalidate();
+		}
+		private void toolBtnUnitsizeDec_Click(object sender, EventArgs e) {
+			// The same floor as Ctrl + wheel, so the scale never drops below about 0.1.
+			if (unitSizeMod >= 0.2)
+				unitSizeMod -= 0.1;
+			this.Invalidate();
+		}
+		private void toolBtnOpen_Click(object sender, EventArgs e) {
+			loadExistingCampaignToolStripMenuItem_Click(sender, e);
+		}
+		private void toolBtnSave_Click(object sender, EventArgs e) {
+			saveCampaignToolStripMenuItem_Click(sender, e);
+		}
+		private void toolBtnViewOverviewMap_Click(object sender, EventArgs e) {
+			overviewMapToolStripMenuItem_Click(sender, e);
+		}
+		private void overviewMapToolStripMenuItem_Click(object sender, EventArgs e) {
+			if (mainMap != null) {
+				// A closed overview window is disposed, so a new one is made.
+				if (formOverview == null || formOverview.IsDisposed) {
+					formOverview = new frmOverview();
+					formOverview.Location = new Point(this.Right - formOverview.Width - 30, this.Top + 100);
+					formOverview.Show(this);
+				} else {
+					formOverview.Activate();
+				}
+			}
+		}
+		private void frmMain_FormClosing(object sender, FormClosingEventArgs e) {
+			savePrefsFile();
 		}
 		/// <summary>
 		/// update the GDI after edit or other action

@@ -9,17 +9,17 @@ namespace Zalvatec
 {
 	public class frmRectangleFacing : Form
 	{
-		private Label label3;
+		private System.Windows.Forms.Label label3;
 
-		private Label label2;
+		private System.Windows.Forms.Label label2;
 
-		private Label label1;
+		private System.Windows.Forms.Label label1;
 
 		private Button cmdExit;
 
 		private Button cmdOk;
 
-		private Label label5;
+		private System.Windows.Forms.Label label5;
 
 		public HScrollBar scrlTransparency;
 
@@ -37,17 +37,17 @@ namespace Zalvatec
 
 		public RadioButton rbFillSolid;
 
-		private Label label4;
+		private System.Windows.Forms.Label label4;
 
 		public TextBox txtWidth;
 
-		private Label label6;
+		private System.Windows.Forms.Label label6;
 
-		private Label label7;
+		private System.Windows.Forms.Label label7;
 
 		public TextBox txtHeight;
 
-		private Label label8;
+		private System.Windows.Forms.Label label8;
 
 		private ColorDialog colorDialog;
 
@@ -109,12 +109,12 @@ namespace Zalvatec
 			ComponentResourceManager resources = new ComponentResourceManager(typeof(frmRectangleFacing));
 			chkBorder = new CheckBox();
 			picColor = new PictureBox();
-			label3 = new Label();
-			label2 = new Label();
-			label1 = new Label();
+			label3 = new System.Windows.Forms.Label();
+			label2 = new System.Windows.Forms.Label();
+			label1 = new System.Windows.Forms.Label();
 			cmdExit = new Button();
 			cmdOk = new Button();
-			label5 = new Label();
+			label5 = new System.Windows.Forms.Label();
 			scrlTransparency = new HScrollBar();
 			cboHatchStyle = new ComboBox();
 			cmdForeColor = new Button();
@@ -123,12 +123,12 @@ namespace Zalvatec
 			rbFillOutline = new RadioButton();
 			rbFillHatch = new RadioButton();
 			rbFillSolid = new RadioButton();
-			label4 = new Label();
+			label4 = new System.Windows.Forms.Label();
 			txtWidth = new TextBox();
-			label6 = new Label();
-			label7 = new Label();
+			label6 = new System.Windows.Forms.Label();
+			label7 = new System.Windows.Forms.Label();
 			txtHeight = new TextBox();
-			label8 = new Label();
+			label8 = new System.Windows.Forms.Label();
 			colorDialog = new ColorDialog();
 			((ISupportInitialize)picColor).BeginInit();
 			((ISupportInitialize)picPreview).BeginInit();
