@@ -35,14 +35,18 @@ namespace Zalvatec.Tests
 			work.Add(() =>
 			{
 				Ui ui = null;
+				failure = null;
 				try { ui = new Ui(); body(ui); }
 				catch (Exception e) { error = e; }
 				finally { try { if (ui != null) ui.Dispose(); } catch (Exception e) { if (error == null) error = e; } done.Set(); }
 			});
-			done.WaitOne();
+			if (!done.WaitOne(120000)) throw new TimeoutException("The test did not end: " + failure);
+			if (error == null && failure != null) error = new Exception(failure);
 			if (error != null) throw new Exception(error.Message, error);
 		}
 
+		// The first dialog that could not be answered, or an error in an answer.
+		static string failure;
 		public frmMain Main;
 		public readonly List<string> Messages = new List<string>();
 		readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
@@ -106,16 +110,66 @@ namespace Zalvatec.Tests
 		{
 			foreach (Form f in OpenForms())
 			{
+				// After a failure every dialog is closed, so the test can end and report it.
+				if (failure != null && f != Main && f.Visible && f.Modal) { f.Close(); return; }
 				if (f == Main || !f.Visible || !f.Modal || answered.Contains(f)) continue;
 				answered.Add(f);
 				if (f.GetType().Name == "MessageBoxForm") Messages.Add(MessageText(f));
-				if (answers.Count == 0) throw new InvalidOperationException("Unexpected dialog " + f.GetType().Name + ": " + MessageText(f) + f.Text);
-				Action<Form> answer = answers.Dequeue();
-				f.BeginInvoke((Action)(() => answer(f)));
+				Action<Form> answer = answers.Count > 0 ? answers.Dequeue() : null;
+				f.BeginInvoke((Action)(() =>
+				{
+					try
+					{
+						if (answer == null) throw new InvalidOperationException("Unexpected dialog " + f.GetType().Name + ": " + MessageText(f) + " " + f.Text);
+						answer(f);
+					}
+					catch (Exception e)
+					{
+						if (failure == null) failure = e.ToString();
+						f.Close();
+					}
+				}));
 				// The handled form may be shown again later (the program reuses its dialogs).
 				f.VisibleChanged += (s, e) => { if (!f.Visible) answered.Remove(f); };
 				return;
 			}
+		}
+
+		/// <summary>Answers the next file dialog with this file (several: "a" "b").</summary>
+		public void AnswerFile(string file)
+		{
+			Answer(f =>
+			{
+				object dialog = Get<object>(f, "owner");
+				Get<ComboBox>(dialog, "fileNameComboBox").Text = file;
+				Get<Button>(dialog, "openSaveButton").PerformClick();
+			});
+		}
+
+		/// <summary>File > Create new campaign... with these forces and a fresh map image.</summary>
+		public void NewCampaign(string shortName, params string[] forces)
+		{
+			string map = MapFile();
+			Answer(f =>
+			{
+				Get<TextBox>(f, "txtFullName").Text = "Campaign " + shortName;
+				Get<TextBox>(f, "txtShortName").Text = shortName;
+				foreach (string force in forces)
+				{
+					Answer(input => { Get<TextBox>(input, "txtInput").Text = force; Click(input, "OK"); });
+					Click(f, "Add");
+				}
+				AnswerFile(map);
+				Click(f, "Select map file");
+				Click(f, "Create the campaign");
+			});
+			Menu("createNewCampaignToolStripMenuItem");
+		}
+
+		/// <summary>The campaign folder of the campaign now loaded.</summary>
+		public string CampaignDir
+		{
+			get { return Path.Combine(Path.Combine(frmMain.campaignPath, "campaigns"), frmMain.campaign.shortName); }
 		}
 
 		static string MessageText(Form f)
