@@ -73,7 +73,7 @@ namespace Zalvatec.Tests
 		}
 
 		/// <summary>A campaign with one of everything, saved by File > Save campaign.</summary>
-		static string SaveFullCampaign(Ui ui)
+		internal static string SaveFullCampaign(Ui ui)
 		{
 			ui.NewCampaign("full", "Red", "Blue");
 			frmMain.mainMap.mapGridset = true;

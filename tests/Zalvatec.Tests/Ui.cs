@@ -21,6 +21,8 @@ namespace Zalvatec.Tests
 		static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
 		static Ui()
 		{
+			// Mono's file dialog starts in the desktop folder when it knows no other.
+			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 			Thread t = new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); });
 			t.IsBackground = true;
 			t.SetApartmentState(ApartmentState.STA);
@@ -111,7 +113,7 @@ namespace Zalvatec.Tests
 			foreach (Form f in OpenForms())
 			{
 				// After a failure every dialog is closed, so the test can end and report it.
-				if (failure != null && f != Main && f.Visible && f.Modal) { f.Close(); return; }
+				if (failure != null && f != Main && f.Visible && f.Modal) { f.DialogResult = DialogResult.Cancel; return; }
 				if (f == Main || !f.Visible || !f.Modal || answered.Contains(f)) continue;
 				answered.Add(f);
 				if (f.GetType().Name == "MessageBoxForm") Messages.Add(MessageText(f));
@@ -126,7 +128,7 @@ namespace Zalvatec.Tests
 					catch (Exception e)
 					{
 						if (failure == null) failure = e.ToString();
-						f.Close();
+						f.DialogResult = DialogResult.Cancel;
 					}
 				}));
 				// The handled form may be shown again later (the program reuses its dialogs).
@@ -135,13 +137,21 @@ namespace Zalvatec.Tests
 			}
 		}
 
-		/// <summary>Answers the next file dialog with this file (several: "a" "b").</summary>
-		public void AnswerFile(string file)
+		/// <summary>Answers the next file dialog with these files, typed in and opened; several
+		/// files are in one folder, named in quotes.</summary>
+		public void AnswerFile(params string[] files)
 		{
 			Answer(f =>
 			{
 				object dialog = Get<object>(f, "owner");
-				Get<ComboBox>(dialog, "fileNameComboBox").Text = file;
+				if (files.Length > 1)
+				{
+					Get<ComboBox>(dialog, "fileNameComboBox").Text = Path.GetDirectoryName(files[0]);
+					Get<Button>(dialog, "openSaveButton").PerformClick();
+					Get<ComboBox>(dialog, "fileNameComboBox").Text = "\"" + string.Join("\" \"", Array.ConvertAll(files, Path.GetFileName)) + "\"";
+				}
+				else
+					Get<ComboBox>(dialog, "fileNameComboBox").Text = files[0];
 				Get<Button>(dialog, "openSaveButton").PerformClick();
 			});
 		}
@@ -208,7 +218,9 @@ namespace Zalvatec.Tests
 
 		public static void Set(object form, string name, object value)
 		{
-			form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).SetValue(form, value);
+			Type t = form.GetType();
+			while (t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance) == null) t = t.BaseType;
+			t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).SetValue(form, value);
 		}
 
 		/// <summary>Clicks a menu item, toolbar button or unit menu item of the main window.</summary>
