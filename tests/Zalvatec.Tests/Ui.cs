@@ -242,6 +242,35 @@ namespace Zalvatec.Tests
 				typeof(Form).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Main, new object[] { new PaintEventArgs(g, Main.ClientRectangle) });
 		}
 
+		/// <summary>How many pixels of the painted main window have exactly this colour.</summary>
+		public int Count(Color c)
+		{
+			int n = 0;
+			using (Bitmap b = new Bitmap(Main.ClientSize.Width, Main.ClientSize.Height))
+			{
+				using (Graphics g = Graphics.FromImage(b))
+					typeof(Form).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Main, new object[] { new PaintEventArgs(g, Main.ClientRectangle) });
+				for (int x = 0; x < b.Width; x++)
+					for (int y = 0; y < b.Height; y++)
+						if (b.GetPixel(x, y).ToArgb() == c.ToArgb()) n++;
+			}
+			return n;
+		}
+
+		/// <summary>Edit > Create map grid: a drag from (100, 700) over 100 map pixels, one km,
+		/// then easting 10 and northing 20.</summary>
+		public void MakeGrid()
+		{
+			Menu("setCoordinateToolStripMenuItem");
+			Answer(f =>
+			{
+				Get<TextBox>(f, "txtEast").Text = "10";
+				Get<TextBox>(f, "txtNorth").Text = "20";
+				Click(f, "OK");
+			});
+			Drag(100, 700, 200, 700);
+		}
+
 		/// <summary>The window point that shows this map pixel.</summary>
 		public Point Screen(int x, int y)
 		{
