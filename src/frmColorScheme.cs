@@ -73,7 +73,9 @@ namespace Zalvatec
         private void cmdClose_Click(object sender, EventArgs e)
         {
             // Hides rather than closes, so the instance and its state are kept for the next show.
-            base.Hide();
+            // Shown with ShowDialog, so closing only hides it; under Mono, Hide would leave the
+            // calling window disabled.
+            base.Close();
         }
 
         private void cmdColorBack_Click(object sender, EventArgs e)

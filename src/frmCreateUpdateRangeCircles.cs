@@ -42,9 +42,10 @@ namespace Zalvatec
         }
 		private void cmdExit_Click(object sender, System.EventArgs e)
 		{
-			// The form is only hidden, so its fields and controls keep their state for the next
-			// time it is shown.
-			this.Hide();
+			// The form is shown with ShowDialog, so closing only hides it and its fields and
+			// controls keep their state for the next time it is shown. Under Mono, Hide would
+			// leave the main window disabled.
+			this.Close();
 		}
 		private void cmdForeColor_Click(object sender, EventArgs e)
 		{

@@ -458,7 +458,9 @@ namespace Zalvatec
 		{
 			// Leaving through Exit clears the flag so the main window starts no new area.
 			frmMain.drawAOArea = false;
-			Hide();
+			// Shown with ShowDialog: closing only hides it, where Hide would leave the main window
+			// disabled under Mono.
+			Close();
 		}
 
 		private void rbFillSolid_CheckedChanged(object sender, EventArgs e)
