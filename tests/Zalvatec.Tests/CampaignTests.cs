@@ -108,12 +108,7 @@ namespace Zalvatec.Tests
 			Area area = new Area(Color.FromArgb(128, Color.Green), "polygon", "hatch", HatchStyle.Cross, true);
 			area.colCoords.AddRange(new[] { new Point(600, 100), new Point(700, 100), new Point(650, 200) });
 			Ui.Get<List<Area>>(ui.Main, "colAreas").Add(area);
-			ui.Menu("saveCampaignToolStripMenuItem");
-			// Kept apart, as the campaign folder goes with the test's window.
-			string dir = Path.Combine(Path.GetTempPath(), "zalvatec-full-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(dir);
-			foreach (string file in Directory.GetFiles(ui.CampaignDir)) File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
-			return Path.Combine(dir, "full.xml");
+			return ui.SaveAndKeep();
 		}
 
 		static void AssertFullCampaign(Ui ui)
@@ -148,13 +143,7 @@ namespace Zalvatec.Tests
 		{
 			string file = null;
 			Ui.Run(ui => file = SaveFullCampaign(ui));
-			Ui.Run(ui =>
-			{
-				ui.AnswerFile(file);
-				ui.Menu("loadExistingCampaignToolStripMenuItem");
-				AssertFullCampaign(ui);
-			});
-			Directory.Delete(Path.GetDirectoryName(file), true);
+			Ui.Reload(file, AssertFullCampaign);
 		}
 
 		[Fact]
@@ -171,13 +160,7 @@ namespace Zalvatec.Tests
 				ui.Menu("saveToolStripMenuItem");
 				ui.Menu("toolBtnSave");
 			});
-			Ui.Run(ui =>
-			{
-				ui.AnswerFile(file);
-				ui.Menu("loadExistingCampaignToolStripMenuItem");
-				AssertFullCampaign(ui);
-			});
-			Directory.Delete(Path.GetDirectoryName(file), true);
+			Ui.Reload(file, AssertFullCampaign);
 		}
 
 		[Fact]

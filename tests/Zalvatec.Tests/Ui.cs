@@ -43,7 +43,8 @@ namespace Zalvatec.Tests
 				finally { try { if (ui != null) ui.Dispose(); } catch (Exception e) { if (error == null) error = e; } done.Set(); }
 			});
 			if (!done.WaitOne(120000)) throw new TimeoutException("The test did not end: " + failure);
-			if (error == null && failure != null) error = new Exception(failure);
+			// A dialog that could not be answered is most often why the test failed.
+			if (failure != null) error = new Exception(failure + (error != null ? "\n" + error.Message : ""), error);
 			if (error != null) throw new Exception(error.Message, error);
 		}
 
@@ -91,6 +92,7 @@ namespace Zalvatec.Tests
 			{
 				string dir = Path.Combine(Path.Combine(frmMain.campaignPath, "campaigns"), frmMain.campaign.shortName);
 				if (Directory.Exists(dir)) Directory.Delete(dir, true);
+				if (Directory.GetFileSystemEntries(Path.GetDirectoryName(dir)).Length == 0) Directory.Delete(Path.GetDirectoryName(dir));
 			}
 			Directory.Delete(Dir, true);
 		}
@@ -174,6 +176,29 @@ namespace Zalvatec.Tests
 				Click(f, "Create the campaign");
 			});
 			Menu("createNewCampaignToolStripMenuItem");
+		}
+
+		/// <summary>File > Save campaign, with a copy of the campaign folder kept apart, as the
+		/// folder goes with the test's window; returns the copy's campaign file.</summary>
+		public string SaveAndKeep()
+		{
+			Menu("saveCampaignToolStripMenuItem");
+			string dir = Path.Combine(Path.GetTempPath(), "zalvatec-keep-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			foreach (string file in Directory.GetFiles(CampaignDir)) File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
+			return Path.Combine(dir, frmMain.campaign.shortName + ".xml");
+		}
+
+		/// <summary>Loads the campaign file in a new window, checks it, and removes it.</summary>
+		public static void Reload(string file, Action<Ui> check)
+		{
+			Run(ui =>
+			{
+				ui.AnswerFile(file);
+				ui.Menu("loadExistingCampaignToolStripMenuItem");
+				check(ui);
+			});
+			Directory.Delete(Path.GetDirectoryName(file), true);
 		}
 
 		/// <summary>The campaign folder of the campaign now loaded.</summary>
@@ -280,8 +305,11 @@ namespace Zalvatec.Tests
 			return new Point(r.X + (int)((x - map.hScrollValue + 0.5) * r.Width / map.srcRect.Width), r.Y + (int)((y - map.vScrollValue + 0.5) * r.Height / map.srcRect.Height));
 		}
 
-		void Mouse(string what, MouseButtons button, Point p, int delta = 0)
+		public void Mouse(string what, MouseButtons button, Point p, int delta = 0)
 		{
+			// The real pointer goes there too, so the window's own mouse events agree.
+			Cursor.Position = Main.PointToScreen(p);
+			Pump();
 			typeof(Control).GetMethod("On" + what, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Main, new object[] { new MouseEventArgs(button, 1, p.X, p.Y, delta) });
 			Pump();
 		}

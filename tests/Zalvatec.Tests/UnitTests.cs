@@ -108,26 +108,6 @@ namespace Zalvatec.Tests
 			return u;
 		}
 
-		static string SaveAndKeep(Ui ui)
-		{
-			ui.Menu("saveCampaignToolStripMenuItem");
-			string dir = Path.Combine(Path.GetTempPath(), "zalvatec-keep-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(dir);
-			foreach (string file in Directory.GetFiles(ui.CampaignDir)) File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
-			return Path.Combine(dir, frmMain.campaign.shortName + ".xml");
-		}
-
-		static void Reload(string file, Action<Ui> check)
-		{
-			Ui.Run(ui =>
-			{
-				ui.AnswerFile(file);
-				ui.Menu("loadExistingCampaignToolStripMenuItem");
-				check(ui);
-			});
-			Directory.Delete(Path.GetDirectoryName(file), true);
-		}
-
 		[Fact]
 		public void UnitMenuChangesSurviveSaveAndReload()
 		{
@@ -169,9 +149,9 @@ namespace Zalvatec.Tests
 				ui.AnswerMessage("Yes");
 				ui.Menu("deleteUnitToolStripMenuItem3");
 				Assert.DoesNotContain(b, frmMain.colUnits);
-				file = SaveAndKeep(ui);
+				file = ui.SaveAndKeep();
 			});
-			Reload(file, ui =>
+			Ui.Reload(file, ui =>
 			{
 				Assert.Equal(new[] { "C", "A edited" }, frmMain.colUnits.ConvertAll(u => u.unitName).ToArray());
 				Assert.InRange(frmMain.colUnits[1].coord.X, 495, 505);
@@ -257,9 +237,9 @@ namespace Zalvatec.Tests
 				Assert.Equal("Supply", unit.colUnitAttributes[0].name);
 				Assert.Equal("Good", unit.colUnitAttributes[0].value);
 				Assert.Equal("Low", frmMain.colAttributes[1].value);
-				file = SaveAndKeep(ui);
+				file = ui.SaveAndKeep();
 			});
-			Reload(file, ui =>
+			Ui.Reload(file, ui =>
 			{
 				Assert.Equal(new[] { "Morale", "Supply" }, frmMain.colAttributes.ConvertAll(a => a.name).ToArray());
 				Assert.Equal("Good", frmMain.colUnits[0].colUnitAttributes[0].value);
