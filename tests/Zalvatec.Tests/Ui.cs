@@ -92,7 +92,8 @@ namespace Zalvatec.Tests
 			{
 				string dir = Path.Combine(Path.Combine(frmMain.campaignPath, "campaigns"), frmMain.campaign.shortName);
 				if (Directory.Exists(dir)) Directory.Delete(dir, true);
-				if (Directory.GetFileSystemEntries(Path.GetDirectoryName(dir)).Length == 0) Directory.Delete(Path.GetDirectoryName(dir));
+				string campaigns = Path.GetDirectoryName(dir);
+				if (Directory.Exists(campaigns) && Directory.GetFileSystemEntries(campaigns).Length == 0) Directory.Delete(campaigns);
 			}
 			Directory.Delete(Dir, true);
 		}
