@@ -181,10 +181,9 @@ namespace Zalvatec
 
       public Label Clone()
       {
-         // The ID is copied, so the clone stands for the same label; the Font instance is shared,
+         // The copy gets an ID of its own, as a new label does; the Font instance is shared,
          // not duplicated.
          Label copyLabel = new Label(text, _color, coord, _font, _box, _border, _tranparent, _boxColor);
-         copyLabel.ID = _ID;
          copyLabel.fontStyle = _fontStyle;
          copyLabel.boxBackColor = _boxBackColor;
          copyLabel.fontColor = _fontColor;

@@ -461,8 +461,7 @@ namespace Zalvatec
             }
          }
 
-         // When _areaID is null, this comparison is true, and WriteElementString gets a null
-         // value.
+         // Only a unit that has its own area writes its id.
          if (_areaID != "")
             writer.WriteElementString("unitareaid", _areaID);
 
@@ -744,7 +743,7 @@ namespace Zalvatec
       private string _hq;
       private List<string> _subs;
       private string _colorSchemeGuid;
-      private string _areaID;
+      private string _areaID = "";
 
       private System.Globalization.CultureInfo myCIintl = new System.Globalization.CultureInfo("en-GB", false);
       #endregion

@@ -56,6 +56,38 @@ namespace Zalvatec
             else if (unitSymbolSet == "custom")
                 rbCustom.Checked = true;
 
+            // The type and side radios and the list entry follow the unit's own symbol name, so
+            // that selectImage builds that name again.
+            string entry = unitSymbolName;
+            if (unitSymbolSet == "nato")
+            {
+                if (unitSymbolName.Contains("nato.equipment."))
+                    rbEquipment.Checked = true;
+                else if (unitSymbolName.Contains("nato.ground."))
+                    rbGround.Checked = true;
+                else if (unitSymbolName.Contains("nato.installation."))
+                    rbInstallation.Checked = true;
+                else if (unitSymbolName.Contains("nato.naval."))
+                    rbNaval.Checked = true;
+                else if (unitSymbolName.Contains("nato.sof."))
+                    rbSof.Checked = true;
+                updateList();
+                if (unitSymbolName.Contains(".h "))
+                    rbHostile.Checked = true;
+                else if (unitSymbolName.Contains(".n "))
+                    rbNeutral.Checked = true;
+                else if (unitSymbolName.Contains(".u "))
+                    rbUnknown.Checked = true;
+            }
+            // A built-in name is "Zalvatec.Resources.<set>.<entry><ext>"; in a NATO name the entry
+            // follows "<type>.<side> ".
+            if (unitSymbolSet != "custom")
+            {
+                int start = (unitSymbolSet == "nato") ? unitSymbolName.IndexOf(' ') + 1 : unitSymbolName.IndexOf('.', "Zalvatec.Resources.".Length) + 1;
+                entry = unitSymbolName.Substring(start, unitSymbolName.Length - 4 - start);
+            }
+            listBox1.SelectedItem = entry;
+
             // A given symbol is kept as customImage so that Paint shows it even before the user
             // picks a list entry.
             customImage = unitSymbol;
@@ -86,7 +118,9 @@ namespace Zalvatec
         private void frmCreateUnit_Load(object sender, EventArgs e)
         {
         
-                updateList();
+                // In edit mode the constructor has filled the list and chosen the unit's entry.
+                if (cmdCreate.Text != "Update")
+                    updateList();
                 if (frmMain.campaign != null && frmMain.campaign.forces.Count > 0)
                 {
                     cboForces.Items.Clear();

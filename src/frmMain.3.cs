@@ -539,10 +539,7 @@ namespace Zalvatec
                                     formWaypoint.dateTimePickerStart.Value = tmpWaypoint.starting;
                                     formWaypoint.dateTimePickerEnd.Value = tmpWaypoint.ending;
                                     formWaypoint.numUpDownSpeed.Text = tmpWaypoint.speed.ToString();
-                                    // Range is pixels divided by pixPrKm. The length field below
-                                    // also multiplies by kmPrGrid, so the two values are scaled
-                                    // differently.
-                                    formWaypoint.lblRange.Text = ((float)tmpWaypoint.Length / mainMap.pixPrKm).ToString("0.00") + " Km";
+                                    formWaypoint.lblRange.Text = ((float)tmpWaypoint.Length / mainMap.pixPrKm * mainMap.kmPrGrid).ToString("0.00") + " Km";
                                     // PixelToGrid is called twice per label. Items [0]/[1] form
                                     // the east reading and [2]/[3] the north reading.
                                     formWaypoint.lblWayptEast.Text = mainMap.PixelToGrid(tmpWaypoint.x, tmpWaypoint.y)[0] + "." + mainMap.PixelToGrid(tmpWaypoint.x, tmpWaypoint.y)[1];

@@ -797,6 +797,9 @@ public partial class frmMain : Form
 				this.colLabel = new List<Label>();
 				this.colLines = new List<Line>();
 				this.colAreas = new List<Area>();
+				colRangeCircles.Clear();
+				colAttributes.Clear();
+				colColorShceme.Clear();
 				this.mapLoaded = false;
 				frmCreateCampaign newCampaign = new frmCreateCampaign();
 				DialogResult createResult = newCampaign.ShowDialog();
@@ -805,6 +808,7 @@ public partial class frmMain : Form
 				   		string mapFilename = campaignPath+"\\campaigns\\"+campaign.shortName+"\\"+campaign.mapname;
 				   		mainMap = new Map(new Bitmap(mapFilename.Replace('\\', Path.DirectorySeparatorChar)));
 				   		this.mapLoaded = true;
+				   		((DateTimePicker)simRunStart.Control).Value = campaign.dateTime;
 				   		string filename = campaignPath+"\\campaigns\\"+campaign.shortName+"\\"+campaign.shortName+".xml";
 				   		saveCampaign(filename);
 				   		this.currentFilename = campaignPath+"\\campaigns\\"+campaign.shortName+"\\"+campaign.shortName+".xml";
@@ -826,6 +830,9 @@ public partial class frmMain : Form
 				this.colLabel = new List<Label>();
 				this.colLines = new List<Line>();
 				this.colAreas = new List<Area>();
+				colRangeCircles.Clear();
+				colAttributes.Clear();
+				colColorShceme.Clear();
 				this.mapLoaded = false;
 				this.openFileDialogMain = new OpenFileDialog();
 				openFileDialogMain.InitialDirectory = campaignPath+"\\campaigns\\";
@@ -838,6 +845,7 @@ public partial class frmMain : Form
 					mapgridToolStripMenuItem.Checked = drawMapgrid;
 			   		this.currentFilename = openFileDialogMain.FileName;
 			   		readXmlDoc(openFileDialogMain.FileName);
+			   		this.Invalidate();
 			   	}
 			}
 		} else {

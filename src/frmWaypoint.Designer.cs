@@ -74,6 +74,7 @@ namespace Zalvatec
 			this.cmdOk.Name = "cmdOk";
 			this.cmdOk.Size = new System.Drawing.Size(75, 23);
 			this.cmdOk.Text = "OK";
+			this.cmdOk.Click += new System.EventHandler(this.cmdOk_Click);
 			this.cmdCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.cmdCancel.Location = new System.Drawing.Point(205, 140);
 			this.cmdCancel.Name = "cmdCancel";

@@ -37,5 +37,16 @@ namespace Zalvatec
 		{
 			dateTimePickerEnd.Value = findDate();
 		}
+
+		private void cmdOk_Click(object sender, EventArgs e)
+		{
+			// The caller sets the speed as text, so a speed typed back to the control's old value
+			// raises no ValueChanged; the end follows the speed as it stands here.
+			if (Convert.ToDouble(numUpDownSpeed.Text) != speed)
+			{
+				speed = Convert.ToDouble(numUpDownSpeed.Text);
+				dateTimePickerEnd.Value = findDate();
+			}
+		}
 	}
 }

@@ -43,6 +43,7 @@ namespace Zalvatec.Tests
 				Assert.Equal(new List<string> { "Red Army", "Blue", "Green" }, frmMain.campaign.forces);
 				Assert.True(File.Exists(Path.Combine(ui.CampaignDir, "map.png")));
 				Assert.Contains("<campaigndatetime>" + new DateTime(1944, 6, 6, 5, 30, 0), File.ReadAllText(Path.Combine(ui.CampaignDir, "optest.xml")));
+				Assert.Equal(new DateTime(1944, 6, 6, 5, 30, 0), ((DateTimePicker)Ui.Get<ToolStripControlHost>(ui.Main, "simRunStart").Control).Value);
 				Assert.NotNull(frmMain.mainMap);
 				Assert.True(Ui.Get<ToolStripItem>(ui.Main, "createUnitToolStripMenuItem").Enabled);
 				Assert.True(Ui.Get<ToolStripItem>(ui.Main, "saveCampaignToolStripMenuItem").Available);
@@ -143,7 +144,26 @@ namespace Zalvatec.Tests
 		{
 			string file = null;
 			Ui.Run(ui => file = SaveFullCampaign(ui));
-			Ui.Reload(file, AssertFullCampaign);
+			Ui.Reload(file, ui =>
+			{
+				AssertFullCampaign(ui);
+				// Loaded again over itself, it is redrawn and no list is doubled; a new campaign
+				// over it starts with empty lists.
+				bool invalidated = false;
+				ui.Main.Invalidated += delegate { invalidated = true; };
+				ui.AnswerMessage("Yes");
+				ui.AnswerFile(file);
+				ui.Menu("loadExistingCampaignToolStripMenuItem");
+				Assert.True(invalidated);
+				Assert.Single(frmMain.colRangeCircles);
+				Assert.Single(frmMain.colAttributes);
+				Assert.Single(frmMain.colColorShceme);
+				ui.AnswerMessage("Yes");
+				ui.NewCampaign("fresh", "Red");
+				Assert.Empty(frmMain.colRangeCircles);
+				Assert.Empty(frmMain.colAttributes);
+				Assert.Empty(frmMain.colColorShceme);
+			});
 		}
 
 		[Fact]

@@ -44,6 +44,7 @@ namespace Zalvatec.Tests
 				ui.Menu("deleteLineSegmentToolStripMenuItem");
 				Assert.Equal(2, labels.Count);
 				Assert.NotEqual(labels[0].coord, labels[1].coord);
+				Assert.NotEqual(labels[0].ID, labels[1].ID);
 
 				RightClickLabel(ui, labels[1]);
 				ui.Answer(f =>
@@ -167,6 +168,8 @@ namespace Zalvatec.Tests
 				Assert.Equal(HatchStyle.Cross, poly.hatchStyle);
 				Assert.Equal(3, poly.colCoords.Count);
 
+				// A unit made in the program, not read from a file, is on the map.
+				AddUnit(900, 750);
 				ui.Menu("moveEntireAreaToolStripMenuItem");
 				ui.Click(200, 200);
 				ui.Click(800, 600);

@@ -135,6 +135,14 @@ namespace Zalvatec.Tests
 				ui.Answer(f => { Ui.Get<TextBox>(f, "txtName").Text = "A edited"; Ui.Get<Button>(f, "cmdCreate").PerformClick(); });
 				ui.Menu("editUnitToolStripMenuItem");
 				Assert.Equal("A edited", a.unitName);
+				// A NATO ground unit keeps its type when only its side is changed.
+				Unit nato = new Unit("N", "Red", new Point(100, 600), "Zalvatec.Resources.nato.ground.f generic.png", false, "nato", Color.Black.ToArgb(), Color.White.ToArgb(), "", "(none)");
+				frmMain.colUnits.Add(nato);
+				ui.Click(100, 600, MouseButtons.Right);
+				ui.Answer(f => { Ui.Get<RadioButton>(f, "rbHostile").Checked = true; Ui.Get<Button>(f, "cmdCreate").PerformClick(); });
+				ui.Menu("editUnitToolStripMenuItem");
+				Assert.Equal("Zalvatec.Resources.nato.ground.h generic.png", nato.symbolName);
+				frmMain.colUnits.Remove(nato);
 
 				ui.Answer(f => { Ui.Get<TextBox>(f, "txtInput").Text = "2,5x"; Ui.Click(f, "OK"); });
 				ui.AnswerMessage("OK");

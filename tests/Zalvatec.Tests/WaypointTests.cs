@@ -117,6 +117,23 @@ namespace Zalvatec.Tests
 				TimeSpan shift = moved.ending - oldEnd;
 				Assert.True(shift > TimeSpan.FromMinutes(30));
 				Assert.Equal(laterStart + shift, next.starting);
+
+				// On a 10 km grid the leg shows in km; a speed typed after a Cancel moves the end.
+				frmMain.mainMap.kmPrGrid = 10;
+				ui.Answer(f => { ((frmWaypoint)f).numUpDownSpeed.Value = 3; Ui.Click(f, "Cancel"); });
+				ui.Click(moved.x, moved.y);
+				DateTime end = DateTime.MinValue;
+				ui.Answer(f =>
+				{
+					frmWaypoint form = (frmWaypoint)f;
+					Assert.Equal(form.length.ToString("0.00") + " Km", form.lblRange.Text);
+					form.numUpDownSpeed.Text = "3";
+					end = form.dateTimePickerStart.Value.AddHours(form.length / 3.0);
+					Ui.Click(f, "OK");
+				});
+				ui.Click(moved.x, moved.y);
+				Assert.Equal(3, moved.speed);
+				Assert.Equal(end, moved.ending);
 			});
 		}
 
