@@ -147,10 +147,10 @@ namespace Zalvatec.Tests
 			Ui.Reload(file, ui =>
 			{
 				AssertFullCampaign(ui);
-				// Loaded again over itself, it is redrawn and no list is doubled; a new campaign
-				// over it starts with empty lists.
+				// Loaded again over itself, it is redrawn once read and no list is doubled; a new
+				// campaign over it starts with empty lists.
 				bool invalidated = false;
-				ui.Main.Invalidated += delegate { invalidated = true; };
+				ui.Main.Invalidated += delegate { invalidated = frmMain.campaign != null; };
 				ui.AnswerMessage("Yes");
 				ui.AnswerFile(file);
 				ui.Menu("loadExistingCampaignToolStripMenuItem");
