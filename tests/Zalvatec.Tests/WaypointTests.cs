@@ -126,9 +126,10 @@ namespace Zalvatec.Tests
 				ui.Answer(f =>
 				{
 					frmWaypoint form = (frmWaypoint)f;
-					Assert.Equal(form.length.ToString("0.00") + " Km", form.lblRange.Text);
+					float length = form.length;
+					Assert.Equal(length.ToString("0.00") + " Km", form.lblRange.Text);
 					form.numUpDownSpeed.Text = "3";
-					end = form.dateTimePickerStart.Value.AddHours(form.length / 3.0);
+					end = form.dateTimePickerStart.Value.AddHours(length / 3.0);
 					Ui.Click(f, "OK");
 				});
 				ui.Click(moved.x, moved.y);
