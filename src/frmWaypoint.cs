@@ -42,9 +42,11 @@ namespace Zalvatec
 		{
 			// The caller sets the speed as text, so a speed typed back to the control's old value
 			// raises no ValueChanged; the end follows the speed as it stands here.
-			if (Convert.ToDouble(numUpDownSpeed.Text) != speed)
+			// Text that is no number is left to the caller's own error message.
+			double typed;
+			if (double.TryParse(numUpDownSpeed.Text, out typed) && typed != speed)
 			{
-				speed = Convert.ToDouble(numUpDownSpeed.Text);
+				speed = typed;
 				dateTimePickerEnd.Value = findDate();
 			}
 		}
