@@ -141,7 +141,7 @@ namespace Zalvatec
                             y2 = destRect.Y + (int)((p.Y - vScroll) * ((float)destRect.Height / (float)srcRect.Height));
 
                             path.AddLine(x1, y1, x2, y2);
-                            g.DrawPath(new Pen(c, 1.0f), path);
+                            using (Pen pen = new Pen(c, 1.0f)) g.DrawPath(pen, path);
                         }
                         else
                         {
@@ -163,26 +163,26 @@ namespace Zalvatec
                                 {
                                     case "solid":
                                         {
-                                            g.FillPolygon(new SolidBrush(_foregroundColor), colP);
+                                            using (SolidBrush brush = new SolidBrush(_foregroundColor)) g.FillPolygon(brush, colP);
 
                                             if (_border)
-                                                g.DrawPolygon(new Pen(Color.Black), colP);
+                                                using (Pen pen = new Pen(Color.Black)) g.DrawPolygon(pen, colP);
 
                                             break;
                                         }
                                     case "outline":
                                         {
-                                            g.DrawPolygon(new Pen(_foregroundColor), colP);
+                                            using (Pen pen = new Pen(_foregroundColor)) g.DrawPolygon(pen, colP);
                                             break;
                                         }
                                     case "hatch":
                                         {
                                             // The hatch background is fully transparent white, so
                                             // only the hatch lines cover the map beneath.
-                                            g.FillPolygon(new HatchBrush(_hatchStyle, _foregroundColor, Color.FromArgb(0, Color.White)), colP);
+                                            using (HatchBrush brush = new HatchBrush(_hatchStyle, _foregroundColor, Color.FromArgb(0, Color.White))) g.FillPolygon(brush, colP);
 
                                             if (_border)
-                                                g.DrawPolygon(new Pen(Color.Black), colP);
+                                                using (Pen pen = new Pen(Color.Black)) g.DrawPolygon(pen, colP);
 
                                             break;
                                         }
@@ -190,7 +190,7 @@ namespace Zalvatec
                             }
                         }
 
-
+                        path.Dispose();
                         break;
                     }
                 case "rectangle":
@@ -207,24 +207,24 @@ namespace Zalvatec
                                     // Rectangle sizes come from the scaled corners rather than
                                     // from scaling size. Both corners are truncated the same way,
                                     // so adjacent areas meet without a gap.
-                                    g.FillRectangle(new SolidBrush(_foregroundColor), new Rectangle(x1, y1, x2 - x1, y2 - y1));
+                                    using (SolidBrush brush = new SolidBrush(_foregroundColor)) g.FillRectangle(brush, new Rectangle(x1, y1, x2 - x1, y2 - y1));
 
                                     if (_border)
-                                        g.DrawRectangle(new Pen(Color.Black), new Rectangle(x1, y1, x2 - x1, y2 - y1));
+                                        using (Pen pen = new Pen(Color.Black)) g.DrawRectangle(pen, new Rectangle(x1, y1, x2 - x1, y2 - y1));
 
                                     break;
                                 }
                             case "outline":
                                 {
-                                    g.DrawRectangle(new Pen(_foregroundColor), new Rectangle(x1, y1, x2 - x1, y2 - y1));
+                                    using (Pen pen = new Pen(_foregroundColor)) g.DrawRectangle(pen, new Rectangle(x1, y1, x2 - x1, y2 - y1));
                                     break;
                                 }
                             case "hatch":
                                 {
-                                    g.FillRectangle(new HatchBrush(_hatchStyle, _foregroundColor, Color.FromArgb(0, Color.White)), new Rectangle(x1, y1, x2 - x1, y2 - y1));
+                                    using (HatchBrush brush = new HatchBrush(_hatchStyle, _foregroundColor, Color.FromArgb(0, Color.White))) g.FillRectangle(brush, new Rectangle(x1, y1, x2 - x1, y2 - y1));
 
                                     if (_border)
-                                        g.DrawRectangle(new Pen(Color.Black), new Rectangle(x1, y1, x2 - x1, y2 - y1));
+                                        using (Pen pen = new Pen(Color.Black)) g.DrawRectangle(pen, new Rectangle(x1, y1, x2 - x1, y2 - y1));
 
                                     break;
                                 }
@@ -243,24 +243,24 @@ namespace Zalvatec
                         {
                             case "solid":
                                 {
-                                    g.FillEllipse(new SolidBrush(_foregroundColor), new Rectangle(x1, y1, x2 - x1, y2 - y1));
+                                    using (SolidBrush brush = new SolidBrush(_foregroundColor)) g.FillEllipse(brush, new Rectangle(x1, y1, x2 - x1, y2 - y1));
 
                                     if (_border)
-                                        g.DrawEllipse(new Pen(Color.Black), new Rectangle(x1, y1, x2 - x1, y2 - y1));
+                                        using (Pen pen = new Pen(Color.Black)) g.DrawEllipse(pen, new Rectangle(x1, y1, x2 - x1, y2 - y1));
 
                                     break;
                                 }
                             case "outline":
                                 {
-                                    g.DrawEllipse(new Pen(_foregroundColor), new Rectangle(x1, y1, x2 - x1, y2 - y1));
+                                    using (Pen pen = new Pen(_foregroundColor)) g.DrawEllipse(pen, new Rectangle(x1, y1, x2 - x1, y2 - y1));
                                     break;
                                 }
                             case "hatch":
                                 {
-                                    g.FillEllipse(new HatchBrush(_hatchStyle, _foregroundColor, Color.FromArgb(0, Color.White)), new Rectangle(x1, y1, x2 - x1, y2 - y1));
+                                    using (HatchBrush brush = new HatchBrush(_hatchStyle, _foregroundColor, Color.FromArgb(0, Color.White))) g.FillEllipse(brush, new Rectangle(x1, y1, x2 - x1, y2 - y1));
 
                                     if (_border)
-                                        g.DrawEllipse(new Pen(Color.Black), new Rectangle(x1, y1, x2 - x1, y2 - y1));
+                                        using (Pen pen = new Pen(Color.Black)) g.DrawEllipse(pen, new Rectangle(x1, y1, x2 - x1, y2 - y1));
 
                                     break;
                                 }
@@ -301,24 +301,24 @@ namespace Zalvatec
             {
                 case "solid":
                     {
-                        g.FillRectangle(new SolidBrush(_foregroundColor), new Rectangle(x1, y1, x2 - x1, y2 - y1));
+                        using (SolidBrush brush = new SolidBrush(_foregroundColor)) g.FillRectangle(brush, new Rectangle(x1, y1, x2 - x1, y2 - y1));
 
                         if (_border)
-                            g.DrawRectangle(new Pen(Color.Black), new Rectangle(x1, y1, x2 - x1, y2 - y1));
+                            using (Pen pen = new Pen(Color.Black)) g.DrawRectangle(pen, new Rectangle(x1, y1, x2 - x1, y2 - y1));
 
                         break;
                     }
                 case "outline":
                     {
-                        g.DrawRectangle(new Pen(_foregroundColor), new Rectangle(x1, y1, x2 - x1, y2 - y1));
+                        using (Pen pen = new Pen(_foregroundColor)) g.DrawRectangle(pen, new Rectangle(x1, y1, x2 - x1, y2 - y1));
                         break;
                     }
                 case "hatch":
                     {
-                        g.FillRectangle(new HatchBrush(_hatchStyle, _foregroundColor, Color.FromArgb(0, Color.White)), new Rectangle(x1, y1, x2 - x1, y2 - y1));
+                        using (HatchBrush brush = new HatchBrush(_hatchStyle, _foregroundColor, Color.FromArgb(0, Color.White))) g.FillRectangle(brush, new Rectangle(x1, y1, x2 - x1, y2 - y1));
 
                         if (_border)
-                            g.DrawRectangle(new Pen(Color.Black), new Rectangle(x1, y1, x2 - x1, y2 - y1));
+                            using (Pen pen = new Pen(Color.Black)) g.DrawRectangle(pen, new Rectangle(x1, y1, x2 - x1, y2 - y1));
 
                         break;
                     }
@@ -343,10 +343,12 @@ namespace Zalvatec
             pa[2] = new Point(p2.X + (int)(5 * zoomLevel), p2.Y + (int)(5 * zoomLevel));
 
             g.DrawLine(myPen, p1, p2);
-            g.FillPolygon(new SolidBrush(Color.FromArgb((int)_foregroundColor.A, Color.DarkGreen)), pa);
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb((int)_foregroundColor.A, Color.DarkGreen))) g.FillPolygon(brush, pa);
 
             myMatrix.Reset();
             g.Transform = myMatrix;
+            myMatrix.Dispose();
+            myPen.Dispose();
         }
 
         /// <summary>

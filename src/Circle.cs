@@ -190,11 +190,10 @@ namespace Zalvatec
                 {
                     // Transparency is not applied here, because the fill uses _foregroundColor
                     // exactly as stored, including its own alpha.
-                    g.FillEllipse(new SolidBrush (_foregroundColor), new Rectangle (x1,y1,x2-x1,y2-y1));
+                    using (SolidBrush brush = new SolidBrush (_foregroundColor)) g.FillEllipse(brush, new Rectangle (x1,y1,x2-x1,y2-y1));
                     if (_border)
                     {
-                        // A new brush and a new pen are created on every draw and never disposed.
-                        g.DrawEllipse(new Pen (Color.Black), new Rectangle (x1,y1,x2-x1,y2-y1));
+                        using (Pen pen = new Pen (Color.Black)) g.DrawEllipse(pen, new Rectangle (x1,y1,x2-x1,y2-y1));
                     }
                     break;
                 }
@@ -202,10 +201,10 @@ namespace Zalvatec
                 {
                     // The hatch background is fully transparent, so only the hatch lines cover the
                     // map.
-                    g.FillEllipse(new HatchBrush (_hatchStyle, _foregroundColor, Color.FromArgb(0, Color.White)), new Rectangle (x1,y1,x2-x1,y2-y1));
+                    using (HatchBrush brush = new HatchBrush (_hatchStyle, _foregroundColor, Color.FromArgb(0, Color.White))) g.FillEllipse(brush, new Rectangle (x1,y1,x2-x1,y2-y1));
                     if (_border)
                     {
-                        g.DrawEllipse(new Pen (Color.Black), new Rectangle (x1,y1,x2-x1,y2-y1));
+                        using (Pen pen = new Pen (Color.Black)) g.DrawEllipse(pen, new Rectangle (x1,y1,x2-x1,y2-y1));
                     }
                     break;
                 }

@@ -164,16 +164,17 @@ namespace Zalvatec
                   // The box fill is skipped when transparent, but the border can still be drawn.
                   if (!tranparent)
                   {
-                     g.FillRectangle(new SolidBrush(boxBackColor), textRect);
+                     using (SolidBrush brush = new SolidBrush(boxBackColor)) g.FillRectangle(brush, textRect);
                   }
 
                   if (border)
                   {
-                     g.DrawRectangle(new Pen(Color.Black), textRect);
+                     using (Pen pen = new Pen(Color.Black)) g.DrawRectangle(pen, textRect);
                   }
                }
 
-               g.DrawString(text, f, new SolidBrush(fontColor), left, top);
+               using (SolidBrush brush = new SolidBrush(fontColor)) g.DrawString(text, f, brush, left, top);
+               f.Dispose();
 
                screenRect = textRect;
             }
@@ -215,6 +216,7 @@ namespace Zalvatec
          Font f = new Font(font.FontFamily, fontSize, font.Style);
          SizeF textSize = new SizeF();
          textSize = g.MeasureString(text, f);
+         f.Dispose();
 
          return textSize;
       }

@@ -125,6 +125,7 @@ namespace Zalvatec
                 }
                 g.DrawPath(_pen, path);
                 _pen.Dispose();
+                path.Dispose();
             }
         }
         /// <summary>
@@ -253,7 +254,7 @@ namespace Zalvatec
                     switch (zoomLevel)
                     {
                         case 0:
-                            result = _width / 10;
+                            result = _width / 12;
                             break;
                         case 1:
                             result = _width / 8;

@@ -465,7 +465,7 @@ namespace Zalvatec
 				int x;
 				int y;
 				
-				// A Font, brush and pens are created on every call and are never disposed here.
+				// A Font, brush and pens are created on every call and disposed once drawn.
 				Font f = new Font("Arial", (float)8);
 				SolidBrush brush = new SolidBrush(Color.Red);
 				
@@ -497,6 +497,7 @@ namespace Zalvatec
 							
 							else
 								g.DrawLine(pen, x, y, x, y + this.tmpDestRect.Height);
+							pen.Dispose();
 						}
 					}
 					
@@ -522,6 +523,7 @@ namespace Zalvatec
 							
 							else
 								g.DrawLine(pen, x, y, x + this._tmpDestRect.Width, y);
+							pen.Dispose();
 						}
 					}
 				}
@@ -552,6 +554,7 @@ namespace Zalvatec
 								
 								else
 									g.DrawLine(pen, x, y, x, y + this.tmpDestRect.Height);
+								pen.Dispose();
 							}
 						}
 						
@@ -575,6 +578,7 @@ namespace Zalvatec
 								
 								else
 									g.DrawLine(pen, x, y, x + this._tmpDestRect.Width, y);
+								pen.Dispose();
 							}
 						}
 					}
@@ -601,6 +605,7 @@ namespace Zalvatec
 								
 								else
 									g.DrawLine(pen, x, y, x, y + this.tmpDestRect.Height);
+								pen.Dispose();
 							}
 						}
 						
@@ -624,6 +629,7 @@ namespace Zalvatec
 								
 								else
 									g.DrawLine(pen, x, y, x + destRect.Width, y);
+								pen.Dispose();
 							}
 						}
 					
@@ -653,6 +659,7 @@ namespace Zalvatec
 							
 							else
 								g.DrawLine(pen, x, y, x, y + destRect.Height);
+							pen.Dispose();
 						}
 					}
 					
@@ -675,10 +682,13 @@ namespace Zalvatec
 							
 							else
 								g.DrawLine(pen, x, y, x + destRect.Width, y);
+							pen.Dispose();
 						}
 					}
 
 				}
+				f.Dispose();
+				brush.Dispose();
 			}
 		}
 		
@@ -719,7 +729,7 @@ namespace Zalvatec
 			float overW = (float) _srcRect.Width * ((float) rect.Width / (float)mapImage.Width);
 			float overH = (float) _srcRect.Height * ((float) rect.Height / (float)mapImage.Height);
 			
-			g.DrawRectangle(new Pen(Color.Black, 2), overX, overY, overW, overH);
+			using (Pen pen = new Pen(Color.Black, 2)) g.DrawRectangle(pen, overX, overY, overW, overH);
 			
 			int[] ret = {rect.X, rect.Y, rect.Width, rect.Height, (int)overX, (int)overY, (int)overW, (int)overH};
 			

@@ -177,11 +177,13 @@ namespace Zalvatec
          colorMap[0] = new System.Drawing.Imaging.ColorMap();
          colorMap[1] = new System.Drawing.Imaging.ColorMap();
 
+         Bitmap image = symbol;
          if (transparency)
          {
-            // This changes the shared bitmap permanently, so white stays transparent even if
+            // A copy is made transparent, so the unit's own bitmap keeps its white for when
             // transparency is switched off later.
-            symbol.MakeTransparent(System.Drawing.Color.White);
+            image = new Bitmap(symbol);
+            image.MakeTransparent(System.Drawing.Color.White);
          }
          else
          {
@@ -199,7 +201,9 @@ namespace Zalvatec
          // screenRect is centred on the map point, so the coordinate marks the middle of the
          // symbol.
          screenRect = new Rectangle(new Point(left - iW / 2, top - iH / 2), new Size(iW, iH));
-         g.DrawImage(symbol, screenRect, 0, 0, symbol.Width, symbol.Height, GraphicsUnit.Pixel, attr);
+         g.DrawImage(image, screenRect, 0, 0, symbol.Width, symbol.Height, GraphicsUnit.Pixel, attr);
+         attr.Dispose();
+         if (image != symbol) image.Dispose();
 
 
          if (echelon != "(none)" && echelon != "")
@@ -319,6 +323,7 @@ namespace Zalvatec
                   }
                }
             }
+            p.Dispose();
          }
 
          // For the selected unit only, links to its subordinates are drawn in blue and the link to
@@ -350,6 +355,7 @@ namespace Zalvatec
             }
 
             clrPen = System.Drawing.Color.Green;
+            p.Dispose();
             p = new Pen(clrPen, 4.0F);
 
             foreach (Unit u in frmMain.colUnits)
@@ -365,6 +371,7 @@ namespace Zalvatec
                   break;
                }
             }
+            p.Dispose();
          }
       }
 

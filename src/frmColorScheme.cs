@@ -276,6 +276,8 @@ namespace Zalvatec
                 // size.
                 Rectangle destRect = new Rectangle(this.pictureBox1.Left, this.pictureBox1.Top, this.pictureBox1.Image.Width, this.pictureBox1.Image.Height);
                 graphics.DrawImage(image, destRect, 0, 0, this.pictureBox1.Image.Width, this.pictureBox1.Image.Height, GraphicsUnit.Pixel, imageAttr);
+                image.Dispose();
+                imageAttr.Dispose();
             }
         }
 

@@ -300,10 +300,18 @@ namespace Zalvatec
             if (openFileDialogCreate.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // Check to be sure that the image fies is not illegal
-                // Calling the FromFile constructor from the Image class would not close
-                // the file after loading, wich meant that the bitmap had to be disposed
-                // when it was copied to the campaign folder later
-                Bitmap testImg = new Bitmap(openFileDialogCreate.FileName);
+                // The bitmap keeps the file open until it is disposed, below, so the file can be
+                // copied to the campaign folder later
+                Bitmap testImg;
+                try
+                {
+                    testImg = new Bitmap(openFileDialogCreate.FileName);
+                }
+                catch (Exception exc)
+                {
+                    MessageBox.Show("Unable to use that file as a map.\nError message was \"" + exc.Message + "\"", "Zalvatec", MessageBoxButtons.OK);
+                    return;
+                }
                 // Rejects the indexed formats and the other listed pixel formats before the path
                 // is accepted. GDI+ cannot create a Graphics object on an indexed image, so a map
                 // in one of these formats would fail later when circles are drawn onto it.
@@ -325,6 +333,7 @@ namespace Zalvatec
                     // reads back and tests against the placeholder "(select a map file)".
                     lblMapName.Text = openFileDialogCreate.FileName.ToString();
                 }
+                testImg.Dispose();
             }
         }
 
@@ -476,9 +485,8 @@ namespace Zalvatec
             // Create the campaign folder
             try
             {
-			    // The folder is created before the Campaign object, so if a later step fails the
-			    // folder stays behind, and a retry with the same short name is then refused by the
-			    // check above.
+			    // The folder is created before the Campaign object; if a later step fails, the
+			    // folder is removed again below, so a retry with the same short name is possible.
 			    DirectoryInfo di = Directory.CreateDirectory(path + "\\campaigns\\" + campaignName);
             }
 		    catch (Exception exc)
@@ -500,7 +508,7 @@ namespace Zalvatec
                 // Copy the map to the campaign folder
                 string to = path + "\\campaigns\\" + campaignName + "\\" + Path.GetFileName(campaignMap);
                 // File.Copy throws if the target already exists. The form stays open on any
-                // failure, and frmMain.campaign has already been replaced by then.
+                // failure, with no campaign and no campaign folder left.
                 File.Copy(campaignMap,to);
 
                 // The form closes only after the copy succeeds.
@@ -509,6 +517,8 @@ namespace Zalvatec
 		    catch (Exception exc)
 		    {
                 MessageBox.Show("Unable to create a new campain.\nError message was \"" + exc.Message + "\"", "Zalvatec", MessageBoxButtons.OK);
+                frmMain.campaign = null;
+                Directory.Delete(path + "\\campaigns\\" + campaignName, true);
             }
         }
     }

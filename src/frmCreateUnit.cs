@@ -250,11 +250,11 @@ namespace Zalvatec
                         filename = listBox1.Items[listBox1.SelectedIndex].ToString();
                         this.Invalidate();
                     }
-                    catch (Exception)
+                    catch (Exception error)
                     {
-                        // Rethrows unchanged. A file in the folder that cannot be read as an image
-                        // ends the handler with an exception.
-                        throw;
+                        // A file in the folder that cannot be read as an image is reported, as in
+                        // cmdCustom_Click.
+                        MessageBox.Show("Unable to use that file.\nError message was: \n" + error.Message, "Zalvatec", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
                 else if (customImage != null)
@@ -425,7 +425,7 @@ namespace Zalvatec
                             }
                         }
                     }
-                    if (hqID != "")
+                    if (hqID != "" && frmMain.currentUnit.hq != hqID)
                     {
                         foreach (Unit u in frmMain.colUnits)
                         {
@@ -686,6 +686,8 @@ namespace Zalvatec
                         g.DrawImage(echelonPic, pictureBox1.Left, pictureBox1.Top - (float)origPicture.Width / echelonPic.Width * echelonPic.Height, (float)origPicture.Width, (float)origPicture.Width / echelonPic.Width * echelonPic.Height);
                     }
                 }
+                origPicture.Dispose();
+                attr.Dispose();
             }
         }
 
@@ -871,9 +873,9 @@ namespace Zalvatec
                     lblHq.Text = "Current HQ: " + f.cmbUnitlist.Text;
                     foreach (Unit u in frmMain.colUnits)
                     {
-                        // HQs are matched by display name, so with two units of the same name the
-                        // first one in colUnits is used.
-                        if (u.unitName.Equals(f.cmbUnitlist.Text))
+                        // HQs are matched by display name within the unit's force, the force the
+                        // list was filled from.
+                        if (u.unitName.Equals(f.cmbUnitlist.Text) && u.force.Equals(cboForces.Text))
                         {
                             hqID = u.guid.ToString();
                             break;
@@ -1025,6 +1027,7 @@ namespace Zalvatec
                     }
                 }
             }
+            f.Dispose();
         }
 
         private void cmdClearScheme_Click(object sender, EventArgs e)
@@ -1056,9 +1059,8 @@ namespace Zalvatec
                 cmdColorFore.ForeColor = Color.Black;
                 cmdColorBack.BackColor = SystemColors.Control;
                 cmdColorBack.ForeColor = Color.Black;
-                // transparent is reset directly. The checkbox may still show the old state until
-                // it is toggled.
                 transparent = false;
+                chkTransparent.Checked = false;
                 backColorValue = Color.White.ToArgb();
                 foreColorValue = Color.Black.ToArgb();
             }

@@ -133,16 +133,16 @@ namespace Zalvatec
 			//Edit preview
 			if (fillStyle == 1)
 			{
-				g.FillEllipse(new SolidBrush(foreColor), new Rectangle(67, 6, 80, 80));
+				using (SolidBrush brush = new SolidBrush(foreColor)) g.FillEllipse(brush, new Rectangle(67, 6, 80, 80));
 				if (chkBorder.Checked)
-					g.DrawEllipse(new Pen(Color.FromArgb(transp, Color.Black)), new Rectangle(67, 6, 80, 80));
+					using (Pen border = new Pen(Color.FromArgb(transp, Color.Black))) g.DrawEllipse(border, new Rectangle(67, 6, 80, 80));
 			}
 			else if (fillStyle == 2)
 			{
-				g.FillEllipse(new HatchBrush(hs, foreColor, backColor),
-				new Rectangle(67, 6, 80, 80));
+				using (HatchBrush brush = new HatchBrush(hs, foreColor, backColor))
+				g.FillEllipse(brush, new Rectangle(67, 6, 80, 80));
 				if (chkBorder.Checked)
-					g.DrawEllipse(new Pen(Color.FromArgb(transp, Color.Black)), new Rectangle(67, 6, 80, 80));
+					using (Pen border = new Pen(Color.FromArgb(transp, Color.Black))) g.DrawEllipse(border, new Rectangle(67, 6, 80, 80));
 			}
 		}
 
@@ -150,7 +150,7 @@ namespace Zalvatec
 		{
 			// The preview is painted onto picPreview from the form's Paint, so each change calls
 			// this.Invalidate() to redraw it.
-			DrawPreview(picPreview.CreateGraphics());
+			using (Graphics g = picPreview.CreateGraphics()) DrawPreview(g);
 		}
 
 		private void chkBorder_CheckedChanged(object sender, EventArgs e)

@@ -482,9 +482,11 @@ namespace Zalvatec
                                 int wayIndex = -1;
                                 frmMain.currentWaypoint.x = mainMap.currentCoord.X;
                                 frmMain.currentWaypoint.y = mainMap.currentCoord.Y;
-                                // The length is recomputed against currentUnit, the unit the
-                                // waypoint was found on. Length is the Euclidean pixel distance.
+                                // The length is recomputed against the unit the waypoint belongs
+                                // to, which a right click on another unit may have taken out of
+                                // currentUnit. Length is the Euclidean pixel distance.
                                 // For example, a dx of 3 and a dy of 4 give 5.
+                                foreach (Unit owner in colUnits) if (owner.colWaypoints.Contains(frmMain.currentWaypoint)) frmMain.currentUnit = owner;
                                 if (frmMain.currentUnit.colWaypoints[0].Equals(frmMain.currentWaypoint))
                                 {
                                     frmMain.currentWaypoint.Length = Math.Sqrt(Math.Pow((double)Math.Abs(frmMain.currentWaypoint.x - frmMain.currentUnit.coord.X), 2.0) + Math.Pow((double)Math.Abs(frmMain.currentWaypoint.y - frmMain.currentUnit.coord.Y), 2.0));

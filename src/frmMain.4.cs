@@ -157,17 +157,15 @@ public partial class frmMain : Form
 
 				ArrayList sbValues = mainMap.FormResize(destRect);
 
-				// A Maximum is only replaced when FormResize reports a positive scroll range.
-				// Otherwise the earlier value is kept.
-				if (Convert.ToInt32(sbValues[0]) > 0) hScrollBar1.Maximum = Convert.ToInt32(sbValues[0]);
-				if (Convert.ToInt32(sbValues[1]) > 0) vScrollBar1.Maximum = Convert.ToInt32(sbValues[1]);
+				// The Maximum is the scroll range FormResize reports, 0 when the map fits.
+				hScrollBar1.Maximum = Math.Max(0, Convert.ToInt32(sbValues[0]));
+				vScrollBar1.Maximum = Math.Max(0, Convert.ToInt32(sbValues[1]));
 
 				if (hScrollBar1.Maximum > 0) {
 					hScrollBar1.Enabled = true;
 					hScrollBar1.LargeChange = 200;
 					// Windows Forms scrollbars can only reach Maximum - LargeChange + 1, so
-					// LargeChange is added to make the whole range reachable. Each resize adds it
-					// again on top of the reported value.
+					// LargeChange is added to make the whole range reachable.
 					hScrollBar1.Maximum = hScrollBar1.Maximum + hScrollBar1.LargeChange;
 				}
 				if (vScrollBar1.Maximum > 0) {
@@ -188,8 +186,8 @@ public partial class frmMain : Form
 
 				ArrayList sbValues = mainMap.FormResize(destRect);
 
-				if (Convert.ToInt32(sbValues[0]) > 0) hScrollBar1.Maximum = Convert.ToInt32(sbValues[0]);
-				if (Convert.ToInt32(sbValues[1]) > 0) vScrollBar1.Maximum = Convert.ToInt32(sbValues[1]);
+				hScrollBar1.Maximum = Math.Max(0, Convert.ToInt32(sbValues[0]));
+				vScrollBar1.Maximum = Math.Max(0, Convert.ToInt32(sbValues[1]));
 
 				if (hScrollBar1.Maximum > 0) {
 					hScrollBar1.Enabled = true;
@@ -237,6 +235,7 @@ public partial class frmMain : Form
 	/// Saves the units of one force, or with formation the units in that list, named forceName.
 	/// </summary>
 	void saveUnitForce(string forceName, List<Unit> formation = null) {
+		XmlWriter xmlWriter = null;
 		try {
 			if (campaign != null) {
 				saveFileDialog = new SaveFileDialog();
@@ -246,9 +245,9 @@ public partial class frmMain : Form
 	   			if(saveFileDialog.ShowDialog() == DialogResult.OK) {
 					XmlWriterSettings xmlSettings = new XmlWriterSettings();
 					xmlSettings.Indent = true;
-			   		XmlWriter xmlWriter = XmlWriter.Create(saveFileDialog.FileName, xmlSettings);
+			   		xmlWriter = XmlWriter.Create(saveFileDialog.FileName, xmlSettings);
 			   		// When there are no units, the file is still created by XmlWriter.Create but
-			   		// nothing is written to it, and the writer is not closed.
+			   		// nothing is written to it.
 			   		if (colUnits != null && colUnits.Count > 0) {
 			   			xmlWriter.WriteStartDocument();
 				   		xmlWriter.WriteStartElement("datafile");
@@ -292,11 +291,12 @@ public partial class frmMain : Form
 			   			xmlWriter.WriteEndDocument();
 			   			
 			   			xmlWriter.Flush();
-			   			xmlWriter.Close();
 			   		}
+			   		xmlWriter.Close();
 				}
 			}
 		} catch (Exception e) {
+			if (xmlWriter != null) xmlWriter.Close();
 			MessageBox.Show("Unable to save units for selcted force.\nError message was: \n" + e.Message, "Zalvatec", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 		}
 	}
@@ -930,15 +930,17 @@ public partial class frmMain : Form
 	}
 	
 	void saveCampaign(string fileName) {
+		XmlWriter xmlWriter = null;
 		try {
-			// The existing file is renamed to "_bak" first. If "_bak" already exists, File.Move
-			// throws and the save stops before anything is written.
+			// The existing file is renamed to "_bak" first, in place of a "_bak" that an earlier
+			// save left behind.
 			if (File.Exists(fileName)) { 
+				File.Delete(fileName + "_bak");
 				File.Move(fileName, fileName + "_bak");
 			}
 	   		XmlWriterSettings xmlSettings = new XmlWriterSettings();
 			xmlSettings.Indent = true;
-	   		XmlWriter xmlWriter = XmlWriter.Create(fileName, xmlSettings);
+	   		xmlWriter = XmlWriter.Create(fileName, xmlSettings);
 	   		xmlWriter.WriteStartDocument();
 	   		xmlWriter.WriteStartElement("campaign");
 	   		xmlWriter.WriteElementString("fileCreatedWithZalvatecVersion", zalvatecVersion);
@@ -1007,9 +1009,10 @@ public partial class frmMain : Form
 			}
 		} catch (Exception e) {
 			MessageBox.Show("Unable to save campaign.\nError message was: \n" + e.Message, "Zalvatec", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-			// The backup is only restored when no target file exists. A partly written file
-			// created by XmlWriter.Create stays in place, and "_bak" is left beside it.
-			if (File.Exists(fileName + "_bak") && !File.Exists(fileName)) {
+			// The writer is closed and a partly written file gives way to the backup.
+			if (xmlWriter != null) xmlWriter.Close();
+			if (File.Exists(fileName + "_bak")) {
+				File.Delete(fileName);
 				File.Move(fileName + "_bak", fileName);
 			}
 		}

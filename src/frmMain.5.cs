@@ -136,7 +136,8 @@ namespace Zalvatec
 					} else if (e.KeyCode == Keys.Add) {
                         mainMap.pixPrKm += 1;
 					} else if (e.KeyCode == Keys.Subtract) {
-                            mainMap.pixPrKm -= 1;
+                            // The scale stays at least one pixel per km.
+                            if (mainMap.pixPrKm > 1) mainMap.pixPrKm -= 1;
 					} else if (e.KeyCode == Keys.Return) {
 						frmSetCoordinates frmSetGrid = new frmSetCoordinates();
 						bool dlgOpen = true;
@@ -153,7 +154,7 @@ namespace Zalvatec
 									{
 										mainMap.startXCoord = Convert.ToInt32(frmSetGrid.txtEast.Text);
 									}
-									catch( FormatException )
+									catch( Exception )
 									{
 										MessageBox.Show("Unable to convert typed eastern coordinate to numer.\nPlease try again.");
 										dlgOpen = true;
@@ -162,7 +163,7 @@ namespace Zalvatec
 									{
 										mainMap.startYCoord = Convert.ToInt32(frmSetGrid.txtNorth.Text);
 									}
-									catch( FormatException )
+									catch( Exception )
 									{
 										MessageBox.Show("Unable to convert typed northern coordinate to numer.\nPlease try again.");
 										dlgOpen = true;
@@ -215,6 +216,7 @@ namespace Zalvatec
 								dlgOpen = false;
 							}
 						}
+						frmSetGrid.Dispose();
 					}
 					this.Invalidate();
 				}

@@ -291,8 +291,8 @@ namespace Zalvatec
                                     // null here. An empty "subshq" element adds the empty string.
                                     subGUID = (elmU != null) ? elmU.InnerText : "";
                                     // Subordinate GUIDs are stored as strings and appended to the
-                                    // unit's existing subs list.
-                                    tmpu.subs.Add(subGUID);
+                                    // unit's existing subs list, unless it holds them already.
+                                    if (!tmpu.subs.Contains(subGUID)) tmpu.subs.Add(subGUID);
                                 }
                             }
 

@@ -231,9 +231,9 @@ namespace Zalvatec
                     // load stops.
                     u.guid = new Guid(unitguid);
                     u.hq = unithq;
-                    // Parsed with the current culture, unlike the speed and font size below, which
-                    // are normalised to a dot.
-                    u.CustomUnitSizeMod = Convert.ToDouble(unitcustomsizemod);
+                    // Normalised to a dot and parsed with myCIintl, as the speed and font size
+                    // below.
+                    u.CustomUnitSizeMod = Convert.ToDouble(unitcustomsizemod.Replace(",", "."), myCIintl);
                     u.areaID = unitareaid;
                     // load 'sub' units, ie other units with this HQ
                     if (subNodes.Count > 0)
@@ -556,9 +556,8 @@ namespace Zalvatec
                 }
                 else
                 {
-                    // The label stays visible when the tool is turned off, still showing the last
-                    // tool text.
-                    toolStripStatusLabelSelectedTool.Visible = true;
+                    // With the tool turned off, no tool is shown.
+                    toolStripStatusLabelSelectedTool.Visible = false;
                 }
 
             }

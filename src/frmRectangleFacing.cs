@@ -388,40 +388,41 @@ namespace Zalvatec
 			g.Transform = matrix;
 			if (fillStyle == 1)
 			{
-				g.FillRectangle(new SolidBrush(foreColor), new Rectangle(20, 10, 170, 74));
+				using (SolidBrush brush = new SolidBrush(foreColor)) g.FillRectangle(brush, new Rectangle(20, 10, 170, 74));
 				if (chkBorder.Checked)
 				{
-					g.DrawRectangle(new Pen(Color.FromArgb(transp, Color.Black)), new Rectangle(20, 10, 170, 74));
+					using (Pen border = new Pen(Color.FromArgb(transp, Color.Black))) g.DrawRectangle(border, new Rectangle(20, 10, 170, 74));
 				}
 			}
 			else if (fillStyle == 2)
 			{
-				g.DrawRectangle(new Pen(foreColor), new Rectangle(20, 10, 170, 74));
+				using (Pen outline = new Pen(foreColor)) g.DrawRectangle(outline, new Rectangle(20, 10, 170, 74));
 			}
 			else
 			{
-				g.FillRectangle(new HatchBrush(hs, foreColor, backColor), new Rectangle(20, 10, 170, 74));
+				using (HatchBrush brush = new HatchBrush(hs, foreColor, backColor)) g.FillRectangle(brush, new Rectangle(20, 10, 170, 74));
 				if (chkBorder.Checked)
 				{
-					g.DrawRectangle(new Pen(Color.FromArgb(transp, Color.Black)), new Rectangle(20, 10, 170, 74));
+					using (Pen border = new Pen(Color.FromArgb(transp, Color.Black))) g.DrawRectangle(border, new Rectangle(20, 10, 170, 74));
 				}
 			}
 			Pen pen = new Pen(Color.FromArgb(transp, Color.DarkGreen), 4f);
 			// At x = 105 the arrow sits on the rotation centre, matching ptArray from the
 			// constructor.
 			g.DrawLine(pen, new Point(105, 42), new Point(105, 10));
-			g.FillPolygon(new SolidBrush(Color.FromArgb(transp, Color.DarkGreen)), ptArray);
+			using (SolidBrush arrow = new SolidBrush(Color.FromArgb(transp, Color.DarkGreen))) g.FillPolygon(arrow, ptArray);
 			// Resetting the transform leaves no rotation behind on this Graphics.
 			matrix.Reset();
 			g.Transform = matrix;
 			pen.Dispose();
+			matrix.Dispose();
 		}
 
 		private void frmRectangleFacing_Paint(object sender, PaintEventArgs e)
 		{
 			// Form Invalidate calls land here, so every handler that calls Invalidate also redraws
 			// the preview box.
-			DrawPreview(picPreview.CreateGraphics());
+			using (Graphics g = picPreview.CreateGraphics()) DrawPreview(g);
 		}
 
 		private void scrlTransparency_ValueChanged(object sender, EventArgs e)
@@ -478,7 +479,7 @@ namespace Zalvatec
 			{
 				width = Convert.ToInt32(txtWidth.Text);
 			}
-			catch (FormatException)
+			catch (Exception)
 			{
 				MessageBox.Show("Unable to convert typed width to a number.\nPlease try again.");
 				flag = false;
@@ -487,7 +488,7 @@ namespace Zalvatec
 			{
 				height = Convert.ToInt32(txtHeight.Text);
 			}
-			catch (FormatException)
+			catch (Exception)
 			{
 				MessageBox.Show("Unable to convert typed height to a number.\nPlease try again.");
 				flag = false;
@@ -507,13 +508,16 @@ namespace Zalvatec
 				{
 					text = "hatch";
 				}
+				// Text that names no HatchStyle falls back to Horizontal, as in UpdateBrush.
+				HatchStyle hatch;
+				if (!Enum.TryParse(cboHatchStyle.Text, true, out hatch)) hatch = HatchStyle.Horizontal;
 				if (update)
 				{
 					// In update mode the selected area is edited in place and no new area is
 					// armed.
 					frmMain.currentArea.foregroundColor = foreColor;
 					frmMain.currentArea.fillStyle = text;
-					frmMain.currentArea.hatchStyle = (HatchStyle)Enum.Parse(typeof(HatchStyle), cboHatchStyle.Text, true);
+					frmMain.currentArea.hatchStyle = hatch;
 					frmMain.currentArea.border = chkBorder.Checked;
 					frmMain.currentArea.size = new Size(width, height);
 					frmMain.drawAOArea = false;
@@ -525,7 +529,7 @@ namespace Zalvatec
 				{
 					// The new area is only staged in tmpAOArea. Setting drawAOArea afterwards
 					// tells the main window to place it.
-					frmMain.tmpAOArea = new Area(foreColor, "Rectangle", text, (HatchStyle)Enum.Parse(typeof(HatchStyle), cboHatchStyle.Text, true), chkBorder.Checked)
+					frmMain.tmpAOArea = new Area(foreColor, "Rectangle", text, hatch, chkBorder.Checked)
 					{
 						aoArea = true,
 						size = new Size(width, height)

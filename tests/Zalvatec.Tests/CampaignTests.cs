@@ -62,12 +62,20 @@ namespace Zalvatec.Tests
 				{
 					Ui.Get<TextBox>(f, "txtFullName").Text = "No forces";
 					Ui.Get<TextBox>(f, "txtShortName").Text = "noforces";
+					// A map file that is no image is refused with a message.
+					string bad = Path.Combine(ui.Dir, "bad.jpg");
+					File.WriteAllText(bad, "no image");
+					ui.AnswerFile(bad);
+					ui.AnswerMessage("OK");
+					Ui.Click(f, "Select map file");
+					Assert.Equal("(select a map file)", Ui.Get<System.Windows.Forms.Label>(f, "lblMapName").Text);
 					ui.AnswerMessage("OK");
 					Ui.Click(f, "Create the campaign");
 					Ui.Click(f, "Cancel");
 				});
 				ui.Menu("createNewCampaignToolStripMenuItem");
-				Assert.Equal("The campaign must at least have one force.", ui.Messages[0]);
+				Assert.StartsWith("Unable to use that file as a map.", ui.Messages[0]);
+				Assert.Equal("The campaign must at least have one force.", ui.Messages[1]);
 				Assert.Null(frmMain.campaign);
 				Assert.False(Directory.Exists(Path.Combine(Path.Combine(frmMain.campaignPath, "campaigns"), "noforces")));
 			});
@@ -178,7 +186,10 @@ namespace Zalvatec.Tests
 				File.Delete(file);
 				ui.AnswerFile(file);
 				ui.Menu("saveToolStripMenuItem");
+				// A backup left by an earlier save that failed gives way.
+				File.WriteAllText(file + "_bak", "old");
 				ui.Menu("toolBtnSave");
+				Assert.False(File.Exists(file + "_bak"));
 			});
 			Ui.Reload(file, AssertFullCampaign);
 		}

@@ -46,6 +46,7 @@ namespace Zalvatec.Tests
 				Unit back = frmMain.colUnits[1];
 				Assert.Equal(subGuid, back.guid.ToString());
 				Assert.Equal(hq.guid.ToString(), back.hq);
+				Assert.Equal(new List<string> { subGuid }, hq.subs);
 				Assert.Equal(new Point(400, 300), new Point(back.colWaypoints[0].x, back.colWaypoints[0].y));
 				Assert.Equal("Artillery", back.colUnitRangeCircles[0].Type);
 				Assert.Equal(Color.Red.ToArgb(), back.foreColorValue);
@@ -147,10 +148,11 @@ namespace Zalvatec.Tests
 			Ui.Run(ui =>
 			{
 				ui.NewCampaign("custom", "Red");
-				string a = Path.Combine(ui.Dir, "tank.png"), b = Path.Combine(ui.Dir, "ship.png");
+				string a = Path.Combine(ui.Dir, "tank.png"), b = Path.Combine(ui.Dir, "ship.png"), c = Path.Combine(ui.Dir, "broken.png");
 				File.Copy(ui.MapFile(), a);
 				File.Copy(ui.MapFile(), b);
-				ui.AnswerFile(a, b);
+				File.WriteAllText(c, "no image");
+				ui.AnswerFile(a, b, c);
 				ui.Menu("importCustomUnitGraphicsToolStripMenuItem");
 				Assert.True(File.Exists(Path.Combine(Path.Combine(ui.CampaignDir, "custom graphic"), "tank.png")));
 				List<object> listed = null;
@@ -158,10 +160,14 @@ namespace Zalvatec.Tests
 				{
 					Ui.Get<RadioButton>(f, "rbCustom").Checked = true;
 					listed = new List<object>(Ui.Get<ListBox>(f, "listBox1").Items.Cast<object>());
+					// A file that is no image is refused with a message when it is picked.
+					ui.AnswerMessage("OK");
+					Ui.Get<ListBox>(f, "listBox1").SelectedIndex = 0;
 					Ui.Click(f, "Exit");
 				});
 				ui.Menu("createUnitToolStripMenuItem");
-				Assert.Equal(new List<object> { "ship.png", "tank.png" }, listed);
+				Assert.Equal(new List<object> { "broken.png", "ship.png", "tank.png" }, listed);
+				Assert.StartsWith("Unable to use that file.", ui.Messages[0]);
 			});
 		}
 

@@ -259,6 +259,9 @@ namespace Zalvatec.Tests
 				{
 					Ui.Get<TextBox>(f, "txtWidth").Text = "2000";
 					Ui.Get<TextBox>(f, "txtHeight").Text = "1000";
+					// Typed text that names no hatch style is taken as Horizontal.
+					((frmRectangleFacing)f).rbFillHatch.Checked = true;
+					((frmRectangleFacing)f).cboHatchStyle.Text = "stripes";
 					((frmRectangleFacing)f).foreColor = Color.Purple;
 					Ui.Click(f, "Ok");
 				});
@@ -267,6 +270,7 @@ namespace Zalvatec.Tests
 				ui.Click(600, 400);
 				Area ao = areas[0];
 				Assert.True(ao.aoArea);
+				Assert.Equal(HatchStyle.Horizontal, ao.hatchStyle);
 				Assert.Equal(ao.id.ToString(), unit.areaID);
 				Assert.InRange(ao.angle, 85, 95);
 				Assert.True(ui.Count(Color.Purple) > 0, "drawn");
@@ -276,6 +280,7 @@ namespace Zalvatec.Tests
 				{
 					Assert.Equal("2000", Ui.Get<TextBox>(f, "txtWidth").Text);
 					Ui.Get<TextBox>(f, "txtWidth").Text = "3000";
+					((frmRectangleFacing)f).cboHatchStyle.Text = "dots";
 					Ui.Click(f, "Ok");
 				});
 				ui.Menu("editAORectangleToolStripMenuItem");

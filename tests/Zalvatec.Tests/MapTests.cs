@@ -78,6 +78,9 @@ namespace Zalvatec.Tests
 				});
 				ui.Key(Keys.Return);
 				Assert.Equal(30, map.startXCoord);
+				// The scale goes no lower than one pixel a km.
+				for (int i = 0; i <= size; i++) ui.Key(Keys.Subtract);
+				Assert.Equal(1, map.pixPrKm);
 			});
 		}
 

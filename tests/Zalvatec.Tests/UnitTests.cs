@@ -117,7 +117,9 @@ namespace Zalvatec.Tests
 				ui.NewCampaign("unitmenu", "Red");
 				Unit a = AddUnit("A", 100, 100);
 				Unit b = AddUnit("B", 300, 300);
-				AddUnit("C", 600, 600);
+				Unit c = AddUnit("C", 600, 600);
+				a.hq = c.guid.ToString();
+				c.subs.Add(a.guid.ToString());
 
 				ui.Click(100, 100, MouseButtons.Right);
 				ui.Menu("moveUnitToolStripMenuItem");
@@ -135,6 +137,7 @@ namespace Zalvatec.Tests
 				ui.Answer(f => { Ui.Get<TextBox>(f, "txtName").Text = "A edited"; Ui.Get<Button>(f, "cmdCreate").PerformClick(); });
 				ui.Menu("editUnitToolStripMenuItem");
 				Assert.Equal("A edited", a.unitName);
+				Assert.Equal(new List<string> { a.guid.ToString() }, c.subs);
 				// A NATO ground unit keeps its type when only its side is changed.
 				Unit nato = new Unit("N", "Red", new Point(100, 600), "Zalvatec.Resources.nato.ground.f generic.png", false, "nato", Color.Black.ToArgb(), Color.White.ToArgb(), "", "(none)");
 				frmMain.colUnits.Add(nato);

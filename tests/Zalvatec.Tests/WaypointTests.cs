@@ -93,11 +93,15 @@ namespace Zalvatec.Tests
 			{
 				Unit unit = Setup(ui, "movewaypoints");
 				AddWaypoints(ui, unit, 1, new Point(300, 400), new Point(500, 400), new Point(700, 400));
+				frmMain.colUnits.Add(new Unit("Other", "Red", new Point(100, 200), "Zalvatec.Resources.warsaw.generic.gif", false, "warsaw", Color.Black.ToArgb(), Color.Blue.ToArgb(), "", "(none)"));
 				ui.Menu("moveUnitWaypointsToolStripMenuItem");
 				ui.Click(unit.colWaypoints[1].x, unit.colWaypoints[1].y);
+				// A right click on another unit before the waypoint is put down.
+				ui.Click(100, 200, MouseButtons.Right);
 				ui.Click(500, 600);
 				Waypoint moved = unit.colWaypoints[1], next = unit.colWaypoints[2];
 				Assert.InRange(moved.y, 595, 605);
+				Assert.InRange(moved.Length, 275, 290);
 				Assert.Equal(new Point(moved.x, moved.y), new Point(next.prevX, next.prevY));
 				Assert.InRange(next.Length, 275, 290);
 				Assert.Empty(ui.Messages);
