@@ -41,14 +41,14 @@ public partial class frmMain : Form
 							// again.
 							mainMap.startXCoord = Convert.ToInt32(frmSetCoordinates.txtEast.Text);
 							
-						} catch(FormatException) {
+						} catch(Exception) {
 							MessageBox.Show("Unable to convert typed eastern coordinate to number.\nPlease try again.");
 							isSetCoordsOK = true;
 						}
 						try {
 							mainMap.startYCoord = Convert.ToInt32(frmSetCoordinates.txtNorth.Text);
 							
-						} catch(FormatException) {
+						} catch(Exception) {
 							MessageBox.Show("Unable to convert typed northern coordinate to number.\nPlease try again.");
 							isSetCoordsOK = true;
 						}
