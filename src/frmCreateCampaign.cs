@@ -300,8 +300,8 @@ namespace Zalvatec
             if (openFileDialogCreate.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // Check to be sure that the image fies is not illegal
-                // The bitmap keeps the file open until it is disposed, below, so the file can be
-                // copied to the campaign folder later
+                // The bitmap keeps the file open until it is disposed below, before the file is
+                // copied to the campaign folder
                 Bitmap testImg;
                 try
                 {

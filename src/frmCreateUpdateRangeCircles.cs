@@ -139,8 +139,7 @@ namespace Zalvatec
 			}
 			else if (fillStyle == 2)
 			{
-				using (HatchBrush brush = new HatchBrush(hs, foreColor, backColor))
-				g.FillEllipse(brush, new Rectangle(67, 6, 80, 80));
+				using (HatchBrush brush = new HatchBrush(hs, foreColor, backColor)) g.FillEllipse(brush, new Rectangle(67, 6, 80, 80));
 				if (chkBorder.Checked)
 					using (Pen border = new Pen(Color.FromArgb(transp, Color.Black))) g.DrawEllipse(border, new Rectangle(67, 6, 80, 80));
 			}
