@@ -292,7 +292,7 @@ namespace Zalvatec
             p.Y = destRect.Y + (int)((unitCenter.Y - vScroll) * ((float)destRect.Height / (float)srcRect.Height));
             // The rotation is about the transformed centre p, so the box spins in place instead of
             // around the form origin.
-            myMatrix.RotateAt((float)_angle, p);
+            myMatrix.RotateAt(_angle, p);
 
             // This replaces any transform already set on g. The final Reset restores identity, not
             // a prior transform.
@@ -325,7 +325,7 @@ namespace Zalvatec
             }
 
             // The arrow keeps the area's alpha, so it fades with the region.
-            Pen myPen = new Pen(Color.FromArgb((int)_foregroundColor.A, Color.DarkGreen), 5);
+            Pen myPen = new Pen(Color.FromArgb(_foregroundColor.A, Color.DarkGreen), 5);
             Point p1 = new Point();
             Point p2 = new Point();
             Point[] pa = new Point[3];
@@ -343,7 +343,7 @@ namespace Zalvatec
             pa[2] = new Point(p2.X + (int)(5 * zoomLevel), p2.Y + (int)(5 * zoomLevel));
 
             g.DrawLine(myPen, p1, p2);
-            using (SolidBrush brush = new SolidBrush(Color.FromArgb((int)_foregroundColor.A, Color.DarkGreen))) g.FillPolygon(brush, pa);
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(_foregroundColor.A, Color.DarkGreen))) g.FillPolygon(brush, pa);
 
             myMatrix.Reset();
             g.Transform = myMatrix;

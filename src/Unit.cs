@@ -265,7 +265,7 @@ namespace Zalvatec
             {
                for (int i = _movingTowardWaypoint; i < colWaypoints.Count; i++)
                {
-                  wptTmp = (Waypoint)colWaypoints[i];
+                  wptTmp = colWaypoints[i];
 
                   int x = destRect.X + (int)((wptTmp.x - hScroll) * ((float)destRect.Width / (float)srcRect.Width));
                   int y = destRect.Y + (int)((wptTmp.y - vScroll) * ((float)destRect.Height / (float)srcRect.Height));
@@ -282,7 +282,7 @@ namespace Zalvatec
                // waypoint.
                for (int i = 0; i < colWaypoints.Count; i++)
                {
-                  wptTmp = (Waypoint)colWaypoints[i];
+                  wptTmp = colWaypoints[i];
 
                   int x = destRect.X + (int)((wptTmp.x - hScroll) * ((float)destRect.Width / (float)srcRect.Width));
                   int y = destRect.Y + (int)((wptTmp.y - vScroll) * ((float)destRect.Height / (float)srcRect.Height));

@@ -60,12 +60,12 @@ namespace Zalvatec
                         // result is 10 + 200 * 2 = 410. The float cast keeps the ratio from being
                         // truncated by integer division.
                         x2 = mainMap.tmpDestRect.X +
-                            (int)((((Point)currentArea.colCoords[currentArea.colCoords.Count - 1]).X -
+                            (int)((currentArea.colCoords[currentArea.colCoords.Count - 1].X -
                             hScrollBar1.Value) *
                             (mainMap.tmpDestRect.Width /
                             (float)mainMap.srcRect.Width));
                         y2 = mainMap.tmpDestRect.Y +
-                            (int)((((Point)currentArea.colCoords[currentArea.colCoords.Count - 1]).Y -
+                            (int)((currentArea.colCoords[currentArea.colCoords.Count - 1].Y -
                             vScrollBar1.Value) *
                             (mainMap.tmpDestRect.Height /
                             (float)mainMap.srcRect.Height));
@@ -81,11 +81,11 @@ namespace Zalvatec
                         Util.XorLine(x2, y2, e.X, e.Y, Graphics.FromHwnd(Handle));
 
                         x2 = mainMap.tmpDestRect.X +
-                            (int)((((Point)currentArea.colCoords[coordID + 1]).X - hScrollBar1.Value) *
+                            (int)((currentArea.colCoords[coordID + 1].X - hScrollBar1.Value) *
                             (mainMap.tmpDestRect.Width /
                             (float)mainMap.srcRect.Width));
                         y2 = mainMap.tmpDestRect.Y +
-                            (int)((((Point)currentArea.colCoords[coordID + 1]).Y - vScrollBar1.Value) *
+                            (int)((currentArea.colCoords[coordID + 1].Y - vScrollBar1.Value) *
                             (mainMap.tmpDestRect.Height /
                             (float)mainMap.srcRect.Height));
 
@@ -101,10 +101,10 @@ namespace Zalvatec
                     else if (coordID == currentArea.colCoords.Count - 1)
                     {
                         x2 = mainMap.tmpDestRect.X +
-                            (int)((((Point)currentArea.colCoords[0]).X - hScrollBar1.Value) *
+                            (int)((currentArea.colCoords[0].X - hScrollBar1.Value) *
                             (mainMap.tmpDestRect.Width / (float)mainMap.srcRect.Width));
                         y2 = mainMap.tmpDestRect.Y +
-                            (int)((((Point)currentArea.colCoords[0]).Y - vScrollBar1.Value) *
+                            (int)((currentArea.colCoords[0].Y - vScrollBar1.Value) *
                             (mainMap.tmpDestRect.Height / (float)mainMap.srcRect.Height));
 
                         if (mouseMoving)
@@ -113,10 +113,10 @@ namespace Zalvatec
                         Util.XorLine(x2, y2, e.X, e.Y, Graphics.FromHwnd(Handle));
 
                         x2 = mainMap.tmpDestRect.X +
-                            (int)((((Point)currentArea.colCoords[coordID - 1]).X - hScrollBar1.Value) *
+                            (int)((currentArea.colCoords[coordID - 1].X - hScrollBar1.Value) *
                             (mainMap.tmpDestRect.Width / (float)mainMap.srcRect.Width));
                         y2 = mainMap.tmpDestRect.Y +
-                            (int)((((Point)currentArea.colCoords[coordID - 1]).Y - vScrollBar1.Value) *
+                            (int)((currentArea.colCoords[coordID - 1].Y - vScrollBar1.Value) *
                             (mainMap.tmpDestRect.Height / (float)mainMap.srcRect.Height));
 
                         if (mouseMoving)
@@ -131,10 +131,10 @@ namespace Zalvatec
                     else
                     {
                         x2 = mainMap.tmpDestRect.X +
-                            (int)((((Point)currentArea.colCoords[coordID - 1]).X - hScrollBar1.Value) *
+                            (int)((currentArea.colCoords[coordID - 1].X - hScrollBar1.Value) *
                             (mainMap.tmpDestRect.Width / (float)mainMap.srcRect.Width));
                         y2 = mainMap.tmpDestRect.Y +
-                            (int)((((Point)currentArea.colCoords[coordID - 1]).Y - vScrollBar1.Value) *
+                            (int)((currentArea.colCoords[coordID - 1].Y - vScrollBar1.Value) *
                             (mainMap.tmpDestRect.Height /
                             (float)mainMap.srcRect.Height));
 
@@ -146,10 +146,10 @@ namespace Zalvatec
                                      Graphics.FromHwnd(Handle));
 
                         x2 = mainMap.tmpDestRect.X +
-                            (int)((((Point)currentArea.colCoords[coordID + 1]).X - hScrollBar1.Value) *
+                            (int)((currentArea.colCoords[coordID + 1].X - hScrollBar1.Value) *
                             (mainMap.tmpDestRect.Width / (float)mainMap.srcRect.Width));
                         y2 = mainMap.tmpDestRect.Y +
-                            (int)((((Point)currentArea.colCoords[coordID + 1]).Y - vScrollBar1.Value) *
+                            (int)((currentArea.colCoords[coordID + 1].Y - vScrollBar1.Value) *
                             (mainMap.tmpDestRect.Height /
                             (float)mainMap.srcRect.Height));
 
@@ -173,10 +173,10 @@ namespace Zalvatec
                     if (coordID == 0)
                     {
                         x2 = mainMap.tmpDestRect.X +
-                            (int)((((Point)currentLine.colCoords[1]).X - hScrollBar1.Value) *
+                            (int)((currentLine.colCoords[1].X - hScrollBar1.Value) *
                             (mainMap.tmpDestRect.Width / (float)mainMap.srcRect.Width));
                         y2 = mainMap.tmpDestRect.Y +
-                            (int)((((Point)currentLine.colCoords[1]).Y - vScrollBar1.Value) *
+                            (int)((currentLine.colCoords[1].Y - vScrollBar1.Value) *
                             (mainMap.tmpDestRect.Height / (float)mainMap.srcRect.Height));
 
                         if (mouseMoving)
@@ -192,10 +192,10 @@ namespace Zalvatec
                     else if (coordID == currentLine.colCoords.Count - 1)
                     {
                         x2 = mainMap.tmpDestRect.X +
-                            (int)((((Point)currentLine.colCoords[coordID - 1]).X - hScrollBar1.Value) *
+                            (int)((currentLine.colCoords[coordID - 1].X - hScrollBar1.Value) *
                             (mainMap.tmpDestRect.Width / (float)mainMap.srcRect.Width));
                         y2 = mainMap.tmpDestRect.Y +
-                            (int)((((Point)currentLine.colCoords[coordID - 1]).Y - vScrollBar1.Value) *
+                            (int)((currentLine.colCoords[coordID - 1].Y - vScrollBar1.Value) *
                             (mainMap.tmpDestRect.Height / (float)mainMap.srcRect.Height));
 
                         if (mouseMoving)
@@ -211,10 +211,10 @@ namespace Zalvatec
                     else
                     {
                         x2 = mainMap.tmpDestRect.X +
-                            (int)((((Point)currentLine.colCoords[coordID - 1]).X - hScrollBar1.Value) *
+                            (int)((currentLine.colCoords[coordID - 1].X - hScrollBar1.Value) *
                             (mainMap.tmpDestRect.Width / (float)mainMap.srcRect.Width));
                         y2 = mainMap.tmpDestRect.Y +
-                            (int)((((Point)currentLine.colCoords[coordID - 1]).Y - vScrollBar1.Value) *
+                            (int)((currentLine.colCoords[coordID - 1].Y - vScrollBar1.Value) *
                             (mainMap.tmpDestRect.Height /
                             (float)mainMap.srcRect.Height));
 
@@ -226,10 +226,10 @@ namespace Zalvatec
                                      Graphics.FromHwnd(Handle));
 
                         x2 = mainMap.tmpDestRect.X +
-                            (int)((((Point)currentLine.colCoords[coordID + 1]).X - hScrollBar1.Value) *
+                            (int)((currentLine.colCoords[coordID + 1].X - hScrollBar1.Value) *
                             (mainMap.tmpDestRect.Width / (float)mainMap.srcRect.Width));
                         y2 = mainMap.tmpDestRect.Y +
-                            (int)((((Point)currentLine.colCoords[coordID + 1]).Y - vScrollBar1.Value) *
+                            (int)((currentLine.colCoords[coordID + 1].Y - vScrollBar1.Value) *
                             (mainMap.tmpDestRect.Height /
                             (float)mainMap.srcRect.Height));
 
@@ -260,12 +260,12 @@ namespace Zalvatec
                             if (tmpArea.colCoords.Count == 1)
                             {
                                 x2 = mainMap.tmpDestRect.X +
-                                    (int)((((Point)tmpArea.colCoords[0]).X -
+                                    (int)((tmpArea.colCoords[0].X -
                                     hScrollBar1.Value) *
                                     (mainMap.tmpDestRect.Width /
                                     (float)mainMap.srcRect.Width));
                                 y2 = mainMap.tmpDestRect.Y +
-                                    (int)((((Point)tmpArea.colCoords[0]).Y -
+                                    (int)((tmpArea.colCoords[0].Y -
                                     vScrollBar1.Value) *
                                     (mainMap.tmpDestRect.Height /
                                     (float)mainMap.srcRect.Height));
@@ -280,12 +280,12 @@ namespace Zalvatec
                             else
                             {
                                 x2 = mainMap.tmpDestRect.X +
-                                    (int)((((Point)tmpArea.colCoords[tmpArea.colCoords.Count - 1]).X -
+                                    (int)((tmpArea.colCoords[tmpArea.colCoords.Count - 1].X -
                                     hScrollBar1.Value) *
                                     (mainMap.tmpDestRect.Width /
                                     (float)mainMap.srcRect.Width));
                                 y2 = mainMap.tmpDestRect.Y +
-                                    (int)((((Point)tmpArea.colCoords[tmpArea.colCoords.Count - 1]).Y -
+                                    (int)((tmpArea.colCoords[tmpArea.colCoords.Count - 1].Y -
                                     vScrollBar1.Value) *
                                     (mainMap.tmpDestRect.Height /
                                     (float)mainMap.srcRect.Height));
@@ -316,11 +316,11 @@ namespace Zalvatec
                             if (tmpLine.colCoords.Count == 1)
                             {
                                 x2 = mainMap.tmpDestRect.X +
-                                    (int)((((Point)tmpLine.colCoords[0]).X -
+                                    (int)((tmpLine.colCoords[0].X -
                                     hScrollBar1.Value) *
                                     (mainMap.tmpDestRect.Width / (float)mainMap.srcRect.Width));
                                 y2 = mainMap.tmpDestRect.Y +
-                                    (int)((((Point)tmpLine.colCoords[0]).Y -
+                                    (int)((tmpLine.colCoords[0].Y -
                                     vScrollBar1.Value) *
                                     (mainMap.tmpDestRect.Height /
                                     (float)mainMap.srcRect.Height));
@@ -335,11 +335,11 @@ namespace Zalvatec
                             else
                             {
                                 x2 = mainMap.tmpDestRect.X +
-                                    (int)((((Point)tmpLine.colCoords[tmpLine.colCoords.Count - 1]).X -
+                                    (int)((tmpLine.colCoords[tmpLine.colCoords.Count - 1].X -
                                     hScrollBar1.Value) *
                                     (mainMap.tmpDestRect.Width / (float)mainMap.srcRect.Width));
                                 y2 = mainMap.tmpDestRect.Y +
-                                    (int)((((Point)tmpLine.colCoords[tmpLine.colCoords.Count - 1]).Y -
+                                    (int)((tmpLine.colCoords[tmpLine.colCoords.Count - 1].Y -
                                     vScrollBar1.Value) *
                                     (mainMap.tmpDestRect.Height / (float)mainMap.srcRect.Height));
 
@@ -365,11 +365,11 @@ namespace Zalvatec
                     if (prevWayPt.X >= 0)
                     {
                         x2 = mainMap.tmpDestRect.X +
-                            (int)((((Point)prevWayPt).X - hScrollBar1.Value) *
+                            (int)((prevWayPt.X - hScrollBar1.Value) *
                             (mainMap.tmpDestRect.Width / (float)mainMap.srcRect.Width));
 
                         y2 = mainMap.tmpDestRect.Y +
-                            (int)((((Point)prevWayPt).Y - vScrollBar1.Value) *
+                            (int)((prevWayPt.Y - vScrollBar1.Value) *
                             (mainMap.tmpDestRect.Height / (float)mainMap.srcRect.Height));
 
                         if (mouseMoving)
@@ -380,11 +380,11 @@ namespace Zalvatec
                     if (nextWayPt.X >= 0)
                     {
                         x2 = mainMap.tmpDestRect.X +
-                            (int)((((Point)nextWayPt).X - hScrollBar1.Value) *
+                            (int)((nextWayPt.X - hScrollBar1.Value) *
                             (mainMap.tmpDestRect.Width / (float)mainMap.srcRect.Width));
 
                         y2 = mainMap.tmpDestRect.Y +
-                            (int)((((Point)nextWayPt).Y - vScrollBar1.Value) *
+                            (int)((nextWayPt.Y - vScrollBar1.Value) *
                             (mainMap.tmpDestRect.Height / (float)mainMap.srcRect.Height));
 
                         if (mouseMoving)
@@ -404,12 +404,12 @@ namespace Zalvatec
                     x2 = 0;
                     y2 = 0;
                     x2 = mainMap.tmpDestRect.X +
-                        (int)((((Point)currentUnit.coord).X -
+                        (int)((currentUnit.coord.X -
                         hScrollBar1.Value) *
                         (mainMap.tmpDestRect.Width /
                         (float)mainMap.srcRect.Width));
                     y2 = mainMap.tmpDestRect.Y +
-                        (int)((((Point)currentUnit.coord).Y -
+                        (int)((currentUnit.coord.Y -
                         vScrollBar1.Value) *
                         (mainMap.tmpDestRect.Height /
                         (float)mainMap.srcRect.Height));
@@ -441,12 +441,12 @@ namespace Zalvatec
                     x2 = 0;
                     y2 = 0;
                     x2 = mainMap.tmpDestRect.X +
-                        (int)((((Point)currentUnit.coord).X -
+                        (int)((currentUnit.coord.X -
                         hScrollBar1.Value) *
                         (mainMap.tmpDestRect.Width /
                         (float)mainMap.srcRect.Width));
                     y2 = mainMap.tmpDestRect.Y +
-                        (int)((((Point)currentUnit.coord).Y -
+                        (int)((currentUnit.coord.Y -
                         vScrollBar1.Value) *
                         (mainMap.tmpDestRect.Height /
                         (float)mainMap.srcRect.Height));
@@ -516,9 +516,9 @@ namespace Zalvatec
                         }
                         else
                         {
-                            tmpWP = (Waypoint)currentUnit.colWaypoints[currentUnit.colWaypoints.Count - 1];
-                            x2 = mainMap.tmpDestRect.X + (int)((((Waypoint)tmpWP).x - hScrollBar1.Value) * (mainMap.tmpDestRect.Width / (float)mainMap.srcRect.Width));
-                            y2 = mainMap.tmpDestRect.Y + (int)((((Waypoint)tmpWP).y - vScrollBar1.Value) * (mainMap.tmpDestRect.Height / (float)mainMap.srcRect.Height));
+                            tmpWP = currentUnit.colWaypoints[currentUnit.colWaypoints.Count - 1];
+                            x2 = mainMap.tmpDestRect.X + (int)((tmpWP.x - hScrollBar1.Value) * (mainMap.tmpDestRect.Width / (float)mainMap.srcRect.Width));
+                            y2 = mainMap.tmpDestRect.Y + (int)((tmpWP.y - vScrollBar1.Value) * (mainMap.tmpDestRect.Height / (float)mainMap.srcRect.Height));
 
                             // The total is the length of the existing waypoints plus the leg still
                             // being drawn from the last waypoint to the cursor. The leg alone is
@@ -652,8 +652,8 @@ namespace Zalvatec
 
                 if (rangefinderPath && rangefinderPathStart)
                 {
-                    x2 = mainMap.tmpDestRect.X + (int)((((Point)startRangePoint).X - hScrollBar1.Value) * (mainMap.tmpDestRect.Width / (float)mainMap.srcRect.Width));
-                    y2 = mainMap.tmpDestRect.Y + (int)((((Point)startRangePoint).Y - vScrollBar1.Value) * (mainMap.tmpDestRect.Height / (float)mainMap.srcRect.Height));
+                    x2 = mainMap.tmpDestRect.X + (int)((startRangePoint.X - hScrollBar1.Value) * (mainMap.tmpDestRect.Width / (float)mainMap.srcRect.Width));
+                    y2 = mainMap.tmpDestRect.Y + (int)((startRangePoint.Y - vScrollBar1.Value) * (mainMap.tmpDestRect.Height / (float)mainMap.srcRect.Height));
 
                     if (mouseMoving)
                         Util.XorLine(x2, y2, oldX, oldY, Graphics.FromHwnd(Handle));
@@ -676,8 +676,8 @@ namespace Zalvatec
                 // The simple rangefinder shows a line only while the left button is held down.
                 if (rangefinder && rangefinderStart && e.Button == MouseButtons.Left)
                 {
-                    x2 = mainMap.tmpDestRect.X + (int)((((Point)startRangePoint).X - hScrollBar1.Value) * (mainMap.tmpDestRect.Width / (float)mainMap.srcRect.Width));
-                    y2 = mainMap.tmpDestRect.Y + (int)((((Point)startRangePoint).Y - vScrollBar1.Value) * (mainMap.tmpDestRect.Height / (float)mainMap.srcRect.Height));
+                    x2 = mainMap.tmpDestRect.X + (int)((startRangePoint.X - hScrollBar1.Value) * (mainMap.tmpDestRect.Width / (float)mainMap.srcRect.Width));
+                    y2 = mainMap.tmpDestRect.Y + (int)((startRangePoint.Y - vScrollBar1.Value) * (mainMap.tmpDestRect.Height / (float)mainMap.srcRect.Height));
 
                     if (mouseMoving)
                         Util.XorLine(x2, y2, oldX, oldY,

@@ -489,7 +489,7 @@ namespace Zalvatec
                                 foreach (Unit owner in colUnits) if (owner.colWaypoints.Contains(frmMain.currentWaypoint)) frmMain.currentUnit = owner;
                                 if (frmMain.currentUnit.colWaypoints[0].Equals(frmMain.currentWaypoint))
                                 {
-                                    frmMain.currentWaypoint.Length = Math.Sqrt(Math.Pow((double)Math.Abs(frmMain.currentWaypoint.x - frmMain.currentUnit.coord.X), 2.0) + Math.Pow((double)Math.Abs(frmMain.currentWaypoint.y - frmMain.currentUnit.coord.Y), 2.0));
+                                    frmMain.currentWaypoint.Length = Math.Sqrt(Math.Pow(Math.Abs(frmMain.currentWaypoint.x - frmMain.currentUnit.coord.X), 2.0) + Math.Pow(Math.Abs(frmMain.currentWaypoint.y - frmMain.currentUnit.coord.Y), 2.0));
                                 }
                                 else
                                 {
@@ -501,7 +501,7 @@ namespace Zalvatec
                                             break;
                                         }
                                     }
-                                    frmMain.currentWaypoint.Length = Math.Sqrt(Math.Pow((double)Math.Abs(frmMain.currentWaypoint.x - frmMain.currentUnit.colWaypoints[wayIndex - 1].x), 2.0) + Math.Pow((double)Math.Abs(frmMain.currentWaypoint.y - frmMain.currentUnit.colWaypoints[wayIndex - 1].y), 2.0));
+                                    frmMain.currentWaypoint.Length = Math.Sqrt(Math.Pow(Math.Abs(frmMain.currentWaypoint.x - frmMain.currentUnit.colWaypoints[wayIndex - 1].x), 2.0) + Math.Pow(Math.Abs(frmMain.currentWaypoint.y - frmMain.currentUnit.colWaypoints[wayIndex - 1].y), 2.0));
                                 }
                             }
                             catch (Exception tmpError)

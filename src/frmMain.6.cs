@@ -248,14 +248,14 @@ namespace Zalvatec
                         // pointing at this file's unit either way.
                         foreach (Unit item in colUnits)
                         {
-                            tmpu = (Unit)item;
+                            tmpu = item;
                             // The match compares Guid.ToString() text, which is lowercase with
                             // hyphens. A GUID saved in another format or case will not match, and
                             // the unit is added as a new one instead.
                             if (tmpu.guid.ToString() == unitGUID)
                             {
                                 found = true;
-                                tmpu = (Unit)item;
+                                tmpu = item;
                                 break;
                             }
                         }
@@ -463,11 +463,11 @@ namespace Zalvatec
 
                         foreach (Unit item in colUnits)
                         {
-                            tmpu = (Unit)item;
+                            tmpu = item;
                             if (tmpu.guid.ToString() == unitGUID)
                             {
                                 found = true;
-                                tmpu = (Unit)item;
+                                tmpu = item;
                                 break;
                             }
                         }
@@ -539,7 +539,7 @@ namespace Zalvatec
                             if (row.id.ToString() == lineID)
                             {
                                 found = true;
-                                tmpLine = (Line)row;
+                                tmpLine = row;
                                 break;
                             }
                         }
@@ -629,7 +629,7 @@ namespace Zalvatec
                             if (labelID == lab.ID.ToString())
                             {
                                 found = true;
-                                tmpLabel = (Label)lab;
+                                tmpLabel = lab;
                                 break;
                             }
                         }
@@ -697,7 +697,7 @@ namespace Zalvatec
                             if (areaID == ary.id.ToString())
                             {
                                 found = true;
-                                tmpArea = (Area)ary;
+                                tmpArea = ary;
                                 break;
                             }
                         }
