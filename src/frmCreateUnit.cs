@@ -194,8 +194,7 @@ namespace Zalvatec
                     string[] arrFile = Directory.GetFiles(frmMain.campaignPath + "\\campaigns\\" + frmMain.campaign.shortName + "\\custom graphic");
                     foreach (string file in arrFile)
                     {
-                        string fileName = file;
-                        unitList.Add(Path.GetFileName(fileName));
+                        unitList.Add(Path.GetFileName(file));
                     }
                 }
             }

@@ -308,11 +308,9 @@ namespace Zalvatec
 			//If range circle is in use, first warn.
 			foreach (Unit unit in frmMain.colUnits)
 			{
-				Unit u = unit;
-				foreach(Circle rc in u.colUnitRangeCircles)
+				foreach(Circle rc in unit.colUnitRangeCircles)
 				{
-					Circle thisRc = rc;
-					if (thisRc.Type.Equals(cboCircles.Text))
+					if (rc.Type.Equals(cboCircles.Text))
 					{
 						// The user is asked once, at the first unit found using this circle; the
 						// answer covers every unit.
@@ -341,30 +339,27 @@ namespace Zalvatec
 			{
 				foreach (Unit unit in frmMain.colUnits)
 				{
-					Unit u = unit;
-					foreach(Circle rc in u.colUnitRangeCircles)
+					foreach(Circle rc in unit.colUnitRangeCircles)
 					{
-						Circle thisRc = rc;
-						if (thisRc.Type.Equals(cboCircles.Text))
+						if (rc.Type.Equals(cboCircles.Text))
 						{
 							// Only the first matching circle per unit is removed before the break,
 							// which keeps the enumeration from continuing over a changed
 							// collection.
-							u.colUnitRangeCircles.Remove(thisRc);
+							unit.colUnitRangeCircles.Remove(rc);
 							break;
 						}
 					}
 				}
 				
-				foreach (Circle c in frmMain.colRangeCircles)
+				foreach (Circle circle in frmMain.colRangeCircles)
 				{
-					Circle removeCircle = c;
-					if (removeCircle.Type.Equals(cboCircles.Text))
+					if (circle.Type.Equals(cboCircles.Text))
 					{
 						// Removing an entry ends this foreach over the same collection, so the
 						// break below must stay; letting the loop run on would fail at its next
 						// step.
-						frmMain.colRangeCircles.Remove(removeCircle);
+						frmMain.colRangeCircles.Remove(circle);
 						MessageBox.Show("Range circle deleted", "Zalvatec", MessageBoxButtons.OK);
 
 						cboCircles.Items.Clear();

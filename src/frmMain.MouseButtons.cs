@@ -97,11 +97,10 @@ namespace Zalvatec
                             {
                                 // Only the first area with a nearby node is taken, so where areas
                                 // overlap, the earlier entry in colAreas wins.
-                                Area tmpArea = area;
-                                coordID = tmpArea.Near(mainMap.currentCoord.X, mainMap.currentCoord.Y);
+                                coordID = area.Near(mainMap.currentCoord.X, mainMap.currentCoord.Y);
                                 if (coordID > -1)
                                 {
-                                    frmMain.currentArea = tmpArea;
+                                    frmMain.currentArea = area;
                                     moveLineStart = false;
                                     break;
                                 }
@@ -136,8 +135,7 @@ namespace Zalvatec
                                 // Yes moves the area and leaves the attachment in place.
                                 foreach (Unit unit in colUnits)
                                 {
-                                    Unit tmpUnit = unit;
-                                    if (tmpUnit.areaID.Equals(frmMain.currentArea.id.ToString()))
+                                    if (unit.areaID.Equals(frmMain.currentArea.id.ToString()))
                                     {
                                         if (MessageBox.Show("This area is attached to a unit.\nDo you still want to move it?", "Zalvatec", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                                         {
@@ -165,13 +163,12 @@ namespace Zalvatec
                             // found is overwritten on every pass, so after the loop it is true
                             // only if the loop broke on a hit.
                             bool found = false;
-                            foreach (Area area2 in colAreas)
+                            foreach (Area area in colAreas)
                             {
-                                Area tmpArea = area2;
-                                found = tmpArea.Contains(new Point(mainMap.currentCoord.X, mainMap.currentCoord.Y));
+                                found = area.Contains(new Point(mainMap.currentCoord.X, mainMap.currentCoord.Y));
                                 if (found)
                                 {
-                                    frmMain.currentArea = tmpArea;
+                                    frmMain.currentArea = area;
                                     break;
                                 }
                             }
@@ -187,23 +184,21 @@ namespace Zalvatec
                     if (e.Button == MouseButtons.Left && deleteArea)
                     {
                         bool found = false;
-                        foreach (Area area3 in colAreas)
+                        foreach (Area area in colAreas)
                         {
-                            Area tmpArea = area3;
-                            found = tmpArea.Contains(new Point(mainMap.currentCoord.X, mainMap.currentCoord.Y));
+                            found = area.Contains(new Point(mainMap.currentCoord.X, mainMap.currentCoord.Y));
                             if (found)
                             {
-                                frmMain.currentArea = tmpArea;
+                                frmMain.currentArea = area;
                                 break;
                             }
                         }
                         if (found && frmMain.currentArea != null)
                         {
                             bool delete = true;
-                            foreach (Unit unit2 in colUnits)
+                            foreach (Unit unit in colUnits)
                             {
-                                Unit tmpUnit = unit2;
-                                if (tmpUnit.areaID.Equals(frmMain.currentArea.id.ToString()))
+                                if (unit.areaID.Equals(frmMain.currentArea.id.ToString()))
                                 {
                                     if (MessageBox.Show("This area (of type " + frmMain.currentArea.type + ") is attached to a unit.\nDo you still want to delete it?", "Zalvatec", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                     {
@@ -212,7 +207,7 @@ namespace Zalvatec
                                         // invalidate the enumerator. The loop breaks straight
                                         // after anyway.
                                         colAreas.Remove(frmMain.currentArea);
-                                        tmpUnit.areaID = "";
+                                        unit.areaID = "";
                                     }
                                     delete = false;
                                     break;
@@ -232,11 +227,10 @@ namespace Zalvatec
                     {
                         foreach (Line line in colLines)
                         {
-                            Line tmpLine = line;
-                            coordID = tmpLine.Near(mainMap.currentCoord.X, mainMap.currentCoord.Y);
+                            coordID = line.Near(mainMap.currentCoord.X, mainMap.currentCoord.Y);
                             if (coordID > -1)
                             {
-                                frmMain.currentLine = tmpLine;
+                                frmMain.currentLine = line;
                                 // This clears the shared moveLineStart flag as a side effect. It
                                 // is the same flag the line-move and polygon-node tools test.
                                 moveLineStart = false;
@@ -275,13 +269,12 @@ namespace Zalvatec
                     {
                         if (moveLineStart)
                         {
-                            foreach (Line line2 in colLines)
+                            foreach (Line line in colLines)
                             {
-                                Line tmpLine = line2;
-                                coordID = tmpLine.Near(mainMap.currentCoord.X, mainMap.currentCoord.Y);
+                                coordID = line.Near(mainMap.currentCoord.X, mainMap.currentCoord.Y);
                                 if (coordID > -1)
                                 {
-                                    frmMain.currentLine = tmpLine;
+                                    frmMain.currentLine = line;
                                     moveLineStart = false;
                                     break;
                                 }
@@ -437,33 +430,32 @@ namespace Zalvatec
                             prevWayPt = new Point(-1, -1);
                             nextWayPt = new Point(-1, -1);
                             drawTmpWaypointlines = false;
-                            foreach (Unit unit3 in colUnits)
+                            foreach (Unit unit in colUnits)
                             {
-                                Unit tmpUnit2 = unit3;
                                 int i = 0;
-                                foreach (Waypoint tmpWaypt in tmpUnit2.colWaypoints)
+                                foreach (Waypoint tmpWaypt in unit.colWaypoints)
                                 {
                                     if (tmpWaypt.Near(mainMap.currentCoord.X, mainMap.currentCoord.Y))
                                     {
                                         frmMain.currentWaypoint = tmpWaypt;
-                                        frmMain.currentUnit = tmpUnit2;
+                                        frmMain.currentUnit = unit;
                                         // The first waypoint's leg starts at the unit's own
                                         // position. Every other leg starts at the previous
                                         // waypoint.
                                         if (i == 0)
                                         {
-                                            prevWayPt.X = tmpUnit2.coord.X;
-                                            prevWayPt.Y = tmpUnit2.coord.Y;
+                                            prevWayPt.X = unit.coord.X;
+                                            prevWayPt.Y = unit.coord.Y;
                                         }
                                         else
                                         {
-                                            prevWayPt.X = tmpUnit2.colWaypoints[i - 1].x;
-                                            prevWayPt.Y = tmpUnit2.colWaypoints[i - 1].y;
+                                            prevWayPt.X = unit.colWaypoints[i - 1].x;
+                                            prevWayPt.Y = unit.colWaypoints[i - 1].y;
                                         }
-                                        if (tmpUnit2.colWaypoints.Count > 1 && tmpUnit2.colWaypoints.Count > i + 1)
+                                        if (unit.colWaypoints.Count > 1 && unit.colWaypoints.Count > i + 1)
                                         {
-                                            nextWayPt.X = tmpUnit2.colWaypoints[i + 1].x;
-                                            nextWayPt.Y = tmpUnit2.colWaypoints[i + 1].y;
+                                            nextWayPt.X = unit.colWaypoints[i + 1].x;
+                                            nextWayPt.Y = unit.colWaypoints[i + 1].y;
                                         }
                                         drawTmpWaypointlines = true;
                                         // This break leaves only the inner waypoint loop. The unit
@@ -522,32 +514,30 @@ namespace Zalvatec
                     // later waypoints can be shifted.
                     if (e.Button == MouseButtons.Left && editWaypoint)
                     {
-                        foreach (Unit unit4 in colUnits)
+                        foreach (Unit unit in colUnits)
                         {
-                            Unit tmpUnit3 = unit4;
                             int i = 0;
-                            foreach (Waypoint waypoint in tmpUnit3.colWaypoints)
+                            foreach (Waypoint waypoint in unit.colWaypoints)
                             {
-                                Waypoint tmpWaypoint = waypoint;
-                                if (!tmpWaypoint.Near(mainMap.currentCoord.X, mainMap.currentCoord.Y))
+                                if (!waypoint.Near(mainMap.currentCoord.X, mainMap.currentCoord.Y))
                                 {
                                     i++;
                                 }
                                 else
                                 {
-                                    frmMain.currentWaypoint = tmpWaypoint;
-                                    DateTime oldTime = tmpWaypoint.ending;
-                                    frmMain.currentUnit = tmpUnit3;
-                                    formWaypoint.dateTimePickerStart.Value = tmpWaypoint.starting;
-                                    formWaypoint.dateTimePickerEnd.Value = tmpWaypoint.ending;
-                                    formWaypoint.numUpDownSpeed.Text = tmpWaypoint.speed.ToString();
-                                    formWaypoint.lblRange.Text = ((float)tmpWaypoint.Length / mainMap.pixPrKm * mainMap.kmPrGrid).ToString("0.00") + " Km";
+                                    frmMain.currentWaypoint = waypoint;
+                                    DateTime oldTime = waypoint.ending;
+                                    frmMain.currentUnit = unit;
+                                    formWaypoint.dateTimePickerStart.Value = waypoint.starting;
+                                    formWaypoint.dateTimePickerEnd.Value = waypoint.ending;
+                                    formWaypoint.numUpDownSpeed.Text = waypoint.speed.ToString();
+                                    formWaypoint.lblRange.Text = ((float)waypoint.Length / mainMap.pixPrKm * mainMap.kmPrGrid).ToString("0.00") + " Km";
                                     // PixelToGrid is called twice per label. Items [0]/[1] form
                                     // the east reading and [2]/[3] the north reading.
-                                    formWaypoint.lblWayptEast.Text = mainMap.PixelToGrid(tmpWaypoint.x, tmpWaypoint.y)[0] + "." + mainMap.PixelToGrid(tmpWaypoint.x, tmpWaypoint.y)[1];
-                                    formWaypoint.lblWayptNorth.Text = mainMap.PixelToGrid(tmpWaypoint.x, tmpWaypoint.y)[2] + "." + mainMap.PixelToGrid(tmpWaypoint.x, tmpWaypoint.y)[3];
-                                    formWaypoint.speed = tmpWaypoint.speed;
-                                    formWaypoint.length = (float)tmpWaypoint.Length / mainMap.pixPrKm * mainMap.kmPrGrid;
+                                    formWaypoint.lblWayptEast.Text = mainMap.PixelToGrid(waypoint.x, waypoint.y)[0] + "." + mainMap.PixelToGrid(waypoint.x, waypoint.y)[1];
+                                    formWaypoint.lblWayptNorth.Text = mainMap.PixelToGrid(waypoint.x, waypoint.y)[2] + "." + mainMap.PixelToGrid(waypoint.x, waypoint.y)[3];
+                                    formWaypoint.speed = waypoint.speed;
+                                    formWaypoint.length = (float)waypoint.Length / mainMap.pixPrKm * mainMap.kmPrGrid;
                                     addWaypoints = false;
                                     // This overrides the end picker set two lines above with
                                     // findDate's result. It must come after speed and length are
@@ -557,13 +547,13 @@ namespace Zalvatec
                                     {
                                         try
                                         {
-                                            tmpWaypoint.starting = formWaypoint.dateTimePickerStart.Value;
-                                            tmpWaypoint.ending = formWaypoint.dateTimePickerEnd.Value;
-                                            tmpWaypoint.speed = Convert.ToDouble(formWaypoint.numUpDownSpeed.Text);
+                                            waypoint.starting = formWaypoint.dateTimePickerStart.Value;
+                                            waypoint.ending = formWaypoint.dateTimePickerEnd.Value;
+                                            waypoint.speed = Convert.ToDouble(formWaypoint.numUpDownSpeed.Text);
                                             // dTime is old minus new, so moving the end later
                                             // gives a negative span. For example, moving 10:00 to
                                             // 10:30 gives -30 minutes.
-                                            TimeSpan dTime = oldTime - tmpWaypoint.ending;
+                                            TimeSpan dTime = oldTime - waypoint.ending;
                                             updateWayptAfterEdit(dTime);
                                             frmMain.currentUnit = null;
                                             frmMain.currentWaypoint = null;
@@ -738,9 +728,7 @@ namespace Zalvatec
                             {
                                 foreach (Area area in colAreas)
                                 {
-                                   
-                                    Area tmpArea = area;
-                                    if (tmpArea.id.ToString().Equals(frmMain.currentUnit.areaID))
+                                    if (area.id.ToString().Equals(frmMain.currentUnit.areaID))
                                     {
                                         // The delta must be taken before the unit's coordinate is
                                         // overwritten below.
@@ -748,18 +736,18 @@ namespace Zalvatec
                                         int unitDeltaY = currentUnit.coord.Y - mainMap.GetCoord(viewPoint).Y;
 
                                         // Area types other than these three are not shifted.
-                                        switch (tmpArea.type)
+                                        switch (area.type)
                                         {
                                             case "polygon":
-                                                for (int i = 0; i < tmpArea.colCoords.Count; i++)
+                                                for (int i = 0; i < area.colCoords.Count; i++)
                                                 {
-                                                    tmpArea.colCoords[i] = new Point(tmpArea.colCoords[i].X - unitDeltaX, tmpArea.colCoords[i].Y - unitDeltaY);
+                                                    area.colCoords[i] = new Point(area.colCoords[i].X - unitDeltaX, area.colCoords[i].Y - unitDeltaY);
                                                 }
                                                 break;
 
                                             case "rectangle":
                                             case "ellipse":
-                                                tmpArea.coord = new Point(tmpArea.coord.X - unitDeltaX, tmpArea.coord.Y - unitDeltaY);
+                                                area.coord = new Point(area.coord.X - unitDeltaX, area.coord.Y - unitDeltaY);
                                                 break;
 
                                             
@@ -790,12 +778,11 @@ namespace Zalvatec
                     {
                         hideContextMenu();
                         colStack.Clear();
-                        foreach (Unit unit5 in colUnits)
+                        foreach (Unit unit in colUnits)
                         {
-                            Unit tmpUnit = unit5;
-                            if (tmpUnit.screenRect.Contains(e.Location))
+                            if (unit.screenRect.Contains(e.Location))
                             {
-                                colStack.Insert(0, tmpUnit);
+                                colStack.Insert(0, unit);
                             }
                         }
                         if (colStack.Count == 1)
@@ -817,10 +804,9 @@ namespace Zalvatec
                         // and a label opens both menus.
                         foreach (Label label in colLabel)
                         {
-                            Label tmpLabel = label;
-                            if (tmpLabel.screenRect.Contains(e.Location))
+                            if (label.screenRect.Contains(e.Location))
                             {
-                                frmMain.currentLabel = tmpLabel;
+                                frmMain.currentLabel = label;
                                 displayLabelContextMenu();
                                 contextMenuLabel.Show(Cursor.Position);
                                 break;
