@@ -308,13 +308,10 @@ namespace Zalvatec
             int oldX = left;
             int oldY = top;
 
-            foreach (string index in subs)
+            foreach (string guidS in subs)
             {
-               string guidS = index;
-               foreach (Unit u in frmMain.colUnits)
+               foreach (Unit unit in frmMain.colUnits)
                {
-                  Unit unit = u;
-
                   if (unit.guid.ToString().Equals(guidS))
                   {
                      int x = destRect.X + (int)((unit.coord.X - hScroll) * ((float)destRect.Width / (float)srcRect.Width));
@@ -336,13 +333,10 @@ namespace Zalvatec
             int oldX = left;
             int oldY = top;
 
-            foreach (string index in subs)
+            foreach (string guidS in subs)
             {
-               string guidS = index;
-               foreach (Unit u in frmMain.colUnits)
+               foreach (Unit unit in frmMain.colUnits)
                {
-                  Unit unit = u;
-
                   if (unit.guid.ToString().Equals(guidS))
                   {
                      int x = destRect.X + (int)((unit.coord.X - hScroll) * ((float)destRect.Width / (float)srcRect.Width));
@@ -358,10 +352,8 @@ namespace Zalvatec
             p.Dispose();
             p = new Pen(clrPen, 4.0F);
 
-            foreach (Unit u in frmMain.colUnits)
+            foreach (Unit unit in frmMain.colUnits)
             {
-               Unit unit = u;
-
                if (unit.guid.ToString().Equals(hq))
                {
                   int x = destRect.X + (int)((unit.coord.X - hScroll) * ((float)destRect.Width / (float)srcRect.Width));
@@ -531,13 +523,13 @@ namespace Zalvatec
       }
 
       /// <summary>
-      /// Goes back to opaque black (-16777216 = 0xFF000000) on white (-1 = 0xFFFFFFFF).
+      /// Goes back to opaque black on white.
       /// </summary>
       public void RemoveColorScheme()
       {
          _colorSchemeGuid = "";
-         _foreColorValue = -16777216;
-         _backColorValue = -1;
+         _foreColorValue = Color.Black.ToArgb();
+         _backColorValue = Color.White.ToArgb();
          colorBack = Color.FromArgb(backColorValue);
          colorFore = Color.FromArgb(foreColorValue);            
          transparency = false;

@@ -130,7 +130,7 @@ namespace Zalvatec
                 {
                     // ToArgb packs alpha, red, green and blue into one int, which is what the
                     // scheme stores.
-                    ColorScheme item = new ColorScheme(this.txtName.Text, this.transparency, Convert.ToInt32(this.foreColor.ToArgb()), Convert.ToInt32(this.backColor.ToArgb()));
+                    ColorScheme item = new ColorScheme(this.txtName.Text, this.transparency, this.foreColor.ToArgb(), this.backColor.ToArgb());
                     frmMain.colColorShceme.Add(item);
                     this.lstSchemes.Items.Add(item.name + "                                                                 ID:" + item.guid.ToString());
                     this.Invalidate();
@@ -160,8 +160,8 @@ namespace Zalvatec
                     {
                         this.selectedScheme.name = this.txtName.Text;
                         this.selectedScheme.transparency = this.transparency;
-                        this.selectedScheme.foreColorValue = Convert.ToInt32(this.foreColor.ToArgb());
-                        this.selectedScheme.backColorValue = Convert.ToInt32(this.backColor.ToArgb());
+                        this.selectedScheme.foreColorValue = this.foreColor.ToArgb();
+                        this.selectedScheme.backColorValue = this.backColor.ToArgb();
                         // The scheme fields are changed first so each using unit applies the new
                         // values.
                         foreach (Unit unit2 in frmMain.colUnits)
@@ -185,8 +185,8 @@ namespace Zalvatec
                 {
                     this.selectedScheme.name = this.txtName.Text;
                     this.selectedScheme.transparency = this.transparency;
-                    this.selectedScheme.foreColorValue = Convert.ToInt32(this.foreColor.ToArgb());
-                    this.selectedScheme.backColorValue = Convert.ToInt32(this.backColor.ToArgb());
+                    this.selectedScheme.foreColorValue = this.foreColor.ToArgb();
+                    this.selectedScheme.backColorValue = this.backColor.ToArgb();
                     this.backColor = Color.White;
                     this.foreColor = Color.Black;
                     this.cmdClear_Click(new object(), new EventArgs());
@@ -428,10 +428,9 @@ namespace Zalvatec
                     this.foreColor = Color.FromArgb(scheme.foreColorValue);
                     this.backColor = Color.FromArgb(scheme.backColorValue);
                     this.transparency = scheme.transparency;
-                    // -16777216 is the ARGB value of opaque black (0xFF000000). This is the same
-                    // test the color buttons make against Color.Black, so the button caption stays
-                    // readable on a black face.
-                    if (scheme.foreColorValue == -16777216)
+                    // The same test the color buttons make against Color.Black, so the button
+                    // caption stays readable on a black face.
+                    if (scheme.foreColorValue == Color.Black.ToArgb())
                     {
                         this.cmdColorFore.ForeColor = Color.LightGray;
                     }
@@ -440,7 +439,7 @@ namespace Zalvatec
                         this.cmdColorFore.ForeColor = Color.Black;
                     }
                     this.cmdColorFore.BackColor = this.foreColor;
-                    if (scheme.backColorValue == -16777216)
+                    if (scheme.backColorValue == Color.Black.ToArgb())
                     {
                         this.cmdColorBack.ForeColor = Color.LightGray;
                     }
