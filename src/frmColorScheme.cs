@@ -253,7 +253,6 @@ namespace Zalvatec
                 // The preview is drawn from a copy, so MakeTransparent never changes the picture
                 // box's own image.
                 Bitmap image = new Bitmap(this.pictureBox1.Image);
-                Graphics graphics = e.Graphics;
                 // When transparency is on, map[0] keeps its defaults and white is made transparent
                 // on the bitmap instead of being remapped. Black is always remapped to the
                 // foreground color.
@@ -275,7 +274,7 @@ namespace Zalvatec
                 // recolored symbol is painted onto the form itself at the image's native pixel
                 // size.
                 Rectangle destRect = new Rectangle(this.pictureBox1.Left, this.pictureBox1.Top, this.pictureBox1.Image.Width, this.pictureBox1.Image.Height);
-                graphics.DrawImage(image, destRect, 0, 0, this.pictureBox1.Image.Width, this.pictureBox1.Image.Height, GraphicsUnit.Pixel, imageAttr);
+                e.Graphics.DrawImage(image, destRect, 0, 0, this.pictureBox1.Image.Width, this.pictureBox1.Image.Height, GraphicsUnit.Pixel, imageAttr);
                 image.Dispose();
                 imageAttr.Dispose();
             }

@@ -75,7 +75,6 @@ namespace Zalvatec
 		public System.DateTime simStart = System.DateTime.Now;
 		public System.DateTime simEnd = System.DateTime.Now;
 		
-		private static EventHandler b;
 		const int maxZoom = 128;
 		//the rectangle where we draw the image at
 		Rectangle destRect;

@@ -472,7 +472,7 @@ namespace Zalvatec
 
 		private void cmdOk_Click(object sender, EventArgs e)
 		{
-			bool flag = true;
+			bool sizeOk = true;
 			int width = 0;
 			int height = 0;
 			try
@@ -482,7 +482,7 @@ namespace Zalvatec
 			catch (Exception)
 			{
 				MessageBox.Show("Unable to convert typed width to a number.\nPlease try again.");
-				flag = false;
+				sizeOk = false;
 			}
 			try
 			{
@@ -491,22 +491,22 @@ namespace Zalvatec
 			catch (Exception)
 			{
 				MessageBox.Show("Unable to convert typed height to a number.\nPlease try again.");
-				flag = false;
+				sizeOk = false;
 			}
-			if (flag)
+			if (sizeOk)
 			{
-				string text = "";
+				string fillStyleName = "";
 				if (fillStyle == 1)
 				{
-					text = "solid";
+					fillStyleName = "solid";
 				}
 				else if (fillStyle == 2)
 				{
-					text = "outline";
+					fillStyleName = "outline";
 				}
 				else
 				{
-					text = "hatch";
+					fillStyleName = "hatch";
 				}
 				// Text that names no HatchStyle falls back to Horizontal, as in UpdateBrush.
 				HatchStyle hatch;
@@ -516,7 +516,7 @@ namespace Zalvatec
 					// In update mode the selected area is edited in place and no new area is
 					// armed.
 					frmMain.currentArea.foregroundColor = foreColor;
-					frmMain.currentArea.fillStyle = text;
+					frmMain.currentArea.fillStyle = fillStyleName;
 					frmMain.currentArea.hatchStyle = hatch;
 					frmMain.currentArea.border = chkBorder.Checked;
 					frmMain.currentArea.size = new Size(width, height);
@@ -529,7 +529,7 @@ namespace Zalvatec
 				{
 					// The new area is only staged in tmpAOArea. Setting drawAOArea afterwards
 					// tells the main window to place it.
-					frmMain.tmpAOArea = new Area(foreColor, "Rectangle", text, hatch, chkBorder.Checked)
+					frmMain.tmpAOArea = new Area(foreColor, "Rectangle", fillStyleName, hatch, chkBorder.Checked)
 					{
 						aoArea = true,
 						size = new Size(width, height)
