@@ -418,10 +418,10 @@ namespace Zalvatec
             // The guid text starts 6 characters after the first "   ID:" match, the length of that
             // marker. A row without the marker would make IndexOf return -1, and the substring
             // would then start at index 5.
-            string str = this.lstSchemes.SelectedItem.ToString().Substring(this.lstSchemes.SelectedItem.ToString().IndexOf("   ID:") + 6);
+            string schemeGuid = this.lstSchemes.SelectedItem.ToString().Substring(this.lstSchemes.SelectedItem.ToString().IndexOf("   ID:") + 6);
             foreach (ColorScheme scheme in frmMain.colColorShceme)
             {
-                if (str.Equals(scheme.guid.ToString()))
+                if (schemeGuid.Equals(scheme.guid.ToString()))
                 {
                     this.txtName.Text = scheme.name;
                     this.foreColor = Color.FromArgb(scheme.foreColorValue);

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Zalvatec.Tests
 {
-	/// <summary>The rules of the map classes that the jobs rest on.</summary>
+	/// <summary>The rules of the map classes: grid reading, hit tests, route length, colour schemes.</summary>
 	public class ModelTests
 	{
 		[Fact]
