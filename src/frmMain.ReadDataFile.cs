@@ -271,6 +271,7 @@ namespace Zalvatec
                             tmpu.colorFore = System.Drawing.Color.FromArgb(Convert.ToInt32(unitForeLayer));
                             tmpu.symbolName = unitSymbolName;
                             tmpu.echelonName = unitEchelonName;
+                            tmpu.echelon = unitEchelonSymbol;
                             tmpu.transparency = useTransparent;
                             tmpu.symbolSet = unitSymbolSet;
                             // Waypoints are cleared before the file's waypoints are added, so the

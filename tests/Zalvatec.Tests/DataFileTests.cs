@@ -36,6 +36,8 @@ namespace Zalvatec.Tests
 				string subGuid = sub.guid.ToString();
 				// The HQ stays and is changed, the other unit and the campaign's lists go.
 				hq.unitName = "renamed";
+				hq.echelon = "Zalvatec.Resources.echelon.company.gif";
+				hq.UpdateSymbol(hq.symbolName, hq.echelon);
 				frmMain.colUnits.Remove(sub);
 				frmMain.colColorShceme.Clear();
 				frmMain.colRangeCircles.Clear();
@@ -43,6 +45,7 @@ namespace Zalvatec.Tests
 				Assert.Equal(2, frmMain.colUnits.Count);
 				Assert.Same(hq, frmMain.colUnits[0]);
 				Assert.Equal("HQ", hq.unitName);
+				Assert.Equal("", hq.echelon);
 				Unit back = frmMain.colUnits[1];
 				Assert.Equal(subGuid, back.guid.ToString());
 				Assert.Equal(hq.guid.ToString(), back.hq);
