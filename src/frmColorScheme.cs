@@ -72,10 +72,9 @@ namespace Zalvatec
 
         private void cmdClose_Click(object sender, EventArgs e)
         {
-            // Hides rather than closes, so the instance and its state are kept for the next show.
-            // Shown with ShowDialog, so closing only hides it; under Mono, Hide would leave the
-            // calling window disabled.
-            base.Close();
+            // Shown with ShowDialog, so closing only hides it and the instance keeps its state for
+            // the next show; under Mono, Hide would leave the calling window disabled.
+            this.Close();
         }
 
         private void cmdColorBack_Click(object sender, EventArgs e)
@@ -145,16 +144,16 @@ namespace Zalvatec
             {
                 // Units refer to a scheme by the string form of its guid, so usage is found by
                 // comparing against guid.ToString().
-                bool field = false;
+                bool inUse = false;
                 foreach (Unit unit in frmMain.colUnits)
                 {
                     if (unit.colorSchemeGuid.Equals(this.selectedScheme.guid.ToString()))
                     {
-                        field = true;
+                        inUse = true;
                         break;
                     }
                 }
-                if (field)
+                if (inUse)
                 {
                     if (MessageBox.Show("This color scheme is in use.\nDo you still want to update it?", "Zalvatec", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
@@ -164,11 +163,11 @@ namespace Zalvatec
                         this.selectedScheme.backColorValue = this.backColor.ToArgb();
                         // The scheme fields are changed first so each using unit applies the new
                         // values.
-                        foreach (Unit unit2 in frmMain.colUnits)
+                        foreach (Unit unit in frmMain.colUnits)
                         {
-                            if (unit2.colorSchemeGuid.Equals(this.selectedScheme.guid.ToString()))
+                            if (unit.colorSchemeGuid.Equals(this.selectedScheme.guid.ToString()))
                             {
-                                unit2.UseColorScheme(this.selectedScheme);
+                                unit.UseColorScheme(this.selectedScheme);
                             }
                         }
                         // The preview colors go back to the defaults before clearing, because
@@ -203,16 +202,16 @@ namespace Zalvatec
                 if (MessageBox.Show("Delete this color scheme?", "Zalvatec", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     // Counts as in use if any unit references the scheme's guid.
-                    bool field = false;
+                    bool inUse = false;
                     foreach (Unit unit in frmMain.colUnits)
                     {
                         if (unit.colorSchemeGuid.Equals(this.selectedScheme.guid.ToString()))
                         {
-                            field = true;
+                            inUse = true;
                             break;
                         }
                     }
-                    if (field)
+                    if (inUse)
                     {
                         if (MessageBox.Show("This color scheme is in use.\nDo you still want to delete it?", "Zalvatec", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
