@@ -39,7 +39,7 @@ namespace Zalvatec
                                 updateAOAngle = false;
                                 this.statusStripMainLabel4.Visible = false;
                                 AOAngle = 0;
-                                base.Invalidate();
+                                this.Invalidate();
                             }
                         }
                         if (e.Button == MouseButtons.Left)
@@ -52,7 +52,7 @@ namespace Zalvatec
                             AOAngle = 0;
                             oldAOX = 0;
                             oldAOY = 0;
-                            base.Invalidate();
+                            this.Invalidate();
                         }
                     }
                     // Placing a new area: a left click commits the pending tmpAOArea with the
@@ -68,7 +68,7 @@ namespace Zalvatec
                                 tmpAOArea = null;
                                 this.statusStripMainLabel4.Visible = false;
                                 AOAngle = 0;
-                                base.Invalidate();
+                                this.Invalidate();
                             }
                         }
                         if (e.Button == MouseButtons.Left)
@@ -82,7 +82,7 @@ namespace Zalvatec
                             tmpAOArea = null;
                             this.statusStripMainLabel4.Visible = false;
                             AOAngle = 0;
-                            base.Invalidate();
+                            this.Invalidate();
                         }
                     }
                     // Polygon node edit is a two-click cycle. While moveLineStart is true, a click
@@ -118,7 +118,7 @@ namespace Zalvatec
                             moveLineStart = true;
                             frmMain.currentArea = null;
                             coordID = -1;
-                            base.Invalidate();
+                            this.Invalidate();
                         }
                     }
                     // Area move is also two clicks. The first click selects the area under the
@@ -152,7 +152,7 @@ namespace Zalvatec
                                     // What Move does with the point depends on the Area class.
                                     // Here it is called with the clicked map coordinate.
                                     frmMain.currentArea.Move(mainMap.currentCoord.X, mainMap.currentCoord.Y);
-                                    base.Invalidate();
+                                    this.Invalidate();
                                     moveAreaStart = false;
                                     frmMain.currentArea = null;
                                 }
@@ -217,7 +217,7 @@ namespace Zalvatec
                             {
                                 colAreas.Remove(frmMain.currentArea);
                             }
-                            base.Invalidate();
+                            this.Invalidate();
                         }
                     }
                     // A line with fewer than 3 points can only be deleted whole. Longer lines
@@ -260,7 +260,7 @@ namespace Zalvatec
                                     colLines.Remove(frmMain.currentLine);
                                 }
                             }
-                            base.Invalidate();
+                            this.Invalidate();
                         }
                     }
                     // Same two-click select-then-place cycle as the polygon node edit, but over
@@ -288,7 +288,7 @@ namespace Zalvatec
                             moveLineStart = true;
                             frmMain.currentLine = null;
                             coordID = -1;
-                            base.Invalidate();
+                            this.Invalidate();
                         }
                     }
                     // A single line takes exactly two clicks. The first creates tmpLine with the
@@ -312,7 +312,7 @@ namespace Zalvatec
                             drawLineStart = true;
                             drawTmpLine = false;
                         }
-                        base.Invalidate();
+                        this.Invalidate();
                     }
                     // Ellipse and rectangle tools create the area on any button press, not only
                     // the left. The area is added to colAreas straight away at the anchor point.
@@ -357,7 +357,7 @@ namespace Zalvatec
                             {
                                 linePt1 = new Point(mainMap.currentCoord.X, mainMap.currentCoord.Y);
                                 tmpArea.colCoords.Add(linePt1);
-                                base.Invalidate();
+                                this.Invalidate();
                             }
                         }
                         else if (e.Button == MouseButtons.Right)
@@ -385,7 +385,7 @@ namespace Zalvatec
                                     MessageBox.Show("Error when assigning a newly drawn area to a unit.\nError message was: \n" + Error.Message, "Zalvatec", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 }
                             }
-                            base.Invalidate();
+                            this.Invalidate();
                         }
                     }
                     // Polyline: unlike single lines, the line is added to colLines on the first
@@ -408,14 +408,14 @@ namespace Zalvatec
                             {
                                 linePt1 = new Point(mainMap.currentCoord.X, mainMap.currentCoord.Y);
                                 tmpLine.colCoords.Add(linePt1);
-                                base.Invalidate();
+                                this.Invalidate();
                             }
                         }
                         else if (e.Button == MouseButtons.Right)
                         {
                             drawTmpLine = false;
                             drawLineStart = true;
-                            base.Invalidate();
+                            this.Invalidate();
                         }
                     }
                     // Waypoint move: the first click finds the waypoint near the cursor and
@@ -506,7 +506,7 @@ namespace Zalvatec
                             prevWayPt = new Point(-1, -1);
                             nextWayPt = new Point(-1, -1);
                             drawTmpWaypointlines = false;
-                            base.Invalidate();
+                            this.Invalidate();
                         }
                     }
                     // Editing a waypoint opens the waypoint dialog filled from the clicked
@@ -579,7 +579,7 @@ namespace Zalvatec
                             frmMain.currentLabel.coord = new Point(mainMap.currentCoord.X, mainMap.currentCoord.Y);
                             moveLabel = false;
                             frmMain.currentLabel = null;
-                            base.Invalidate();
+                            this.Invalidate();
                         }
                     }
                     // Placement stamps a clone at each click and keeps currentLabel as the
@@ -591,7 +591,7 @@ namespace Zalvatec
                             Label tmpLabel = frmMain.currentLabel.Clone();
                             tmpLabel.coord = new Point(mainMap.currentCoord.X, mainMap.currentCoord.Y);
                             colLabel.Add(tmpLabel);
-                            base.Invalidate();
+                            this.Invalidate();
                         }
                     }
                     // Path rangefinder: each left click ends the current leg. It stores the old
@@ -609,7 +609,7 @@ namespace Zalvatec
                         range = 0.0;
                         startRangePoint = new Point(mainMap.currentCoord.X, mainMap.currentCoord.Y);
                         rangefinderPathStart = true;
-                        base.Invalidate();
+                        this.Invalidate();
                     }
                     // A right click discards the whole path and its totals.
                     if (e.Button == MouseButtons.Right && rangefinderPath)
@@ -618,7 +618,7 @@ namespace Zalvatec
                         range = 0.0;
                         rangefinderPathStart = false;
                         rangePathList.Clear();
-                        base.Invalidate();
+                        this.Invalidate();
                     }
                     if (e.Button == MouseButtons.Left && rangefinder)
                     {
@@ -636,7 +636,7 @@ namespace Zalvatec
                         addWaypoints = false;
                         mouseMoving = false;
                         this.statusStripMainLabel4.Visible = false;
-                        base.Invalidate();
+                        this.Invalidate();
                     }
                     if (e.Button == MouseButtons.Left && addWaypoints && destRect.Contains(e.Location))
                     {
@@ -683,7 +683,7 @@ namespace Zalvatec
                         }
                         drawWP = false;
                         addWaypoints = true;
-                        base.Invalidate();
+                        this.Invalidate();
                     }
                     // Places a unit just created at the view point and then opens the create
                     // dialog again, so several units can be placed one after another.
@@ -699,7 +699,7 @@ namespace Zalvatec
                             frmMain.currentUnit.tmpPoint = frmMain.currentUnit.coord  ;
                             frmMain.currentUnit = null;
                             moveUnit = false;
-                            base.Invalidate();
+                            this.Invalidate();
                             formCreatUnit.ShowDialog(this);
                         }
                         hideContextMenu();
@@ -767,7 +767,7 @@ namespace Zalvatec
 
                             frmMain.currentUnit = null;
                             moveUnit = false;
-                            base.Invalidate();
+                            this.Invalidate();
                         }
                         hideContextMenu();
                     }
